@@ -1,0 +1,513 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Diagnostics;
+using System.Security.Permissions;
+using System.IO.IsolatedStorage;
+using System.Threading;
+using System.Media;
+using System.Windows.Forms.DataVisualization.Charting;
+using HtmlAgilityPack;
+namespace HEICConverterWizard
+{
+	public partial class MainWindow:Form
+	{
+		void ExportSelectedRowsWithDetails(object sender,EventArgs e)
+		{
+			FolderSelect.FolderSelectDialog O_f_d=new FolderSelect.FolderSelectDialog();
+			if(O_f_d.ShowDialog(Handle))
+			{
+				try
+				{
+					string B=mainTabControl.SelectedTab.Name;
+					
+					string C=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
+					
+					string O_D=O_f_d.FileName;
+					O_D+="\\QuickIndexer-Single-Merge--"+C;
+					
+					var O_Di=Directory.CreateDirectory(O_D);
+					
+					string O_N_1="";
+					if(B=="Agricultural-Resources")	O_N_1="AgriculturalResources";
+					else if(B=="Wind-Turbine-Simulator")	O_N_1="Wind";
+					else if(B=="CPSC-Consumer-Indexer")	O_N_1="CPSC";
+					else if(B==StringTable.GetString(7456))	O_N_1=StringTable.GetString(1329);
+					else O_N_1="Edited";
+
+					string O_I_L=string.Empty;
+					
+					O_I_L=O_D+"\\"+StringTable.GetString(1366)+StringTable.GetString(1387)+O_N_1+StringTable.GetString(1387)+C+".csv";
+					
+					if(!File.Exists(O_I_L))
+					{
+						string O_I_L_H="\"ImageID\",\"ImageURI\",\"ImageURL\",\"DownloadName\"";
+						File.WriteAllText(O_I_L,O_I_L_H);
+					}
+					
+					ListView.SelectedIndexCollection s=null;
+					
+					if(B=="Agricultural-Resources")	s=((ListView)TotalLinksList).SelectedIndices;
+					else if(B=="Wind-Turbine-Simulator")	s=((ListView)ErrorLinksList).SelectedIndices;
+					else if(B=="CPSC-Consumer-Indexer")	s=((ListView)PrimaryLinksList).SelectedIndices;
+					else if(B==StringTable.GetString(7456))	s=((ListView)SecondaryLinksList).SelectedIndices;
+					else s=((ListView)TertiaryLinksList).SelectedIndices;
+					
+					string l_l___="";
+					
+					int c___=0;
+					
+					while(c___<s.Count && (!RetryLimited || skippedCount<5))
+					{
+						
+						string idx=s[c___].ToString();
+							
+						int i=Convert.ToInt16(idx);
+						
+						ListViewItem item=null;
+
+						if(B=="Agricultural-Resources")	item=TotalLinksList.Items[i];
+						else if(B=="Wind-Turbine-Simulator")	item=ErrorLinksList.Items[i];
+						else if(B=="CPSC-Consumer-Indexer")	item=PrimaryLinksList.Items[i];
+						else if(B==StringTable.GetString(7456))	item=SecondaryLinksList.Items[i];
+						else item=TertiaryLinksList.Items[i];
+
+						string l1=item.Text;
+						
+						string l2=item.SubItems[1].Text;
+						
+						string l3=item.SubItems[2].Text;
+						
+						string l4=item.SubItems[3].Text;
+						
+						
+						string s_dn=l1;
+						
+						int n_1=Convert.ToInt32(s_dn);
+						
+						string l_pth=l3;
+						
+						char q='\"';
+						char cm=',';
+						
+						string l_l="";
+						
+						try
+						{
+							l_l+=l_l___+q+s_dn+q+cm;  //image id
+							
+							l_l+=q+l_pth+q+cm;
+							
+							l_l+=q+l4+q+cm;
+						}
+						catch
+						{
+							l_l+=l_l___+q+q+cm;
+							l_l+=q.ToString()+q+cm;
+							l_l+=q.ToString()+q+cm;
+						}
+						
+						File.AppendAllText(O_I_L,"\n");
+						File.AppendAllText(O_I_L,l_l);
+						
+						skippedCount++;
+						c___++;
+					}
+					
+					string _sm_="Success!";
+					_sm_+="\n\nThe Selected Files\r\nhave been Saved to:\n"+O_D;
+					
+					string _crop_d=O_D;
+					TopMostMessageBox.Show(_sm_,exportFileName);
+						
+					if(RetryLimited)
+					{
+						_sm_=StringTable.GetString(13124);
+						TopMostMessageBox.Show(_sm_,exportFileName);
+					}
+
+					if(Directory.Exists(_crop_d))
+						Process.Start("explorer.exe",_crop_d);
+				}
+				catch
+				{
+				}
+				
+				skippedCount=0;
+			}
+			
+		}
+		void ExportSelectedRowsSimple(object sender, EventArgs e)
+		{
+			FolderSelect.FolderSelectDialog O_f_d=new FolderSelect.FolderSelectDialog();
+			if(O_f_d.ShowDialog(Handle))
+			{
+				try
+				{
+					string B=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
+					
+					string O_d=O_f_d.FileName;
+					O_d+="\\QuickIndexer-Single-Merge--"+B;
+					
+					var O_di=Directory.CreateDirectory(O_d);
+					
+					string A=mainTabControl.SelectedTab.Name;
+					
+					string O_n__1="";
+					if(A=="Agricultural-Resources")	O_n__1="AgriculturalResources";
+					else if(A=="Wind-Turbine-Simulator")	O_n__1="Wind";
+					else if(A=="CPSC-Consumer-Indexer")	O_n__1="CPSC";
+					else if(A==StringTable.GetString(7456))	O_n__1=StringTable.GetString(1329);
+					else O_n__1="Edited";
+					
+					string O_i_l=O_d+"\\"+StringTable.GetString(1366)+StringTable.GetString(1387)+O_n__1+StringTable.GetString(1387)+B+".css";
+					
+					ListView.SelectedIndexCollection s=null;
+					if(A=="Agricultural-Resources")	s=((ListView)TotalLinksList).SelectedIndices;
+					else if(A=="Wind-Turbine-Simulator")	s=((ListView)ErrorLinksList).SelectedIndices;
+					else if(A=="CPSC-Consumer-Indexer")	s=((ListView)PrimaryLinksList).SelectedIndices;
+					else if(A==StringTable.GetString(7456))	s=((ListView)SecondaryLinksList).SelectedIndices;
+					else s=((ListView)TertiaryLinksList).SelectedIndices;
+					string l_l___="";
+					
+					int c_1=0;
+					while(c_1<s.Count && (!RetryLimited || skippedCount<5))
+					{
+						
+						string idx=s[c_1].ToString();
+						
+						int i=Convert.ToInt16(idx);
+						
+						ListViewItem item=null;
+						if(A=="Agricultural-Resources")	item=TotalLinksList.Items[i];
+						else if(A=="Wind-Turbine-Simulator")	item=ErrorLinksList.Items[i];
+						else if(A=="CPSC-Consumer-Indexer")	item=PrimaryLinksList.Items[i];
+						else if(A==StringTable.GetString(7456))	item=SecondaryLinksList.Items[i];
+						else item=TertiaryLinksList.Items[i];
+						
+						string l1=item.Text;
+						string l2=item.SubItems[1].Text;
+						string l3=item.SubItems[2].Text;
+						string l4=item.SubItems[3].Text;
+						
+						string s_n=l1;
+						
+						int n=Convert.ToInt32(s_n);
+						string l=l3;
+						
+						if(File.Exists(O_i_l))
+							File.AppendAllText(O_i_l,"\n");
+						File.AppendAllText(O_i_l,l);
+						
+						skippedCount++;
+						c_1++;
+					}
+					string m="Success!";
+					m+="\n\nThe Selected Files\r\nhave been Saved to:\n"+O_d;
+					
+					string p=O_d;
+					var d=TopMostMessageBox.Show(m,exportFileName);
+					
+					if(RetryLimited)
+					{
+						m=StringTable.GetString(13124);
+						TopMostMessageBox.Show(m,exportFileName);
+					}
+					
+					if(Directory.Exists(p))
+						Process.Start("Explorer.exe",p);
+				}
+				catch
+				{
+				}
+				
+				skippedCount=0;
+			}
+			
+		}
+		
+		void OnResultsColumnClick(object sender, ColumnClickEventArgs e)
+		{
+			if(e.Column == columnSorter.SortColumn)
+			{
+				if(columnSorter.Order == SortOrder.Ascending)
+				{
+					columnSorter.Order = SortOrder.Descending;
+				} else {
+					columnSorter.Order = SortOrder.Ascending;
+				}
+			} else {
+				columnSorter.SortColumn = e.Column;
+				columnSorter.Order = SortOrder.Ascending;
+			}
+			TertiaryLinksList.Sort();
+		}
+		void ConfirmAndDisableFirstGroup(object sender, EventArgs e)
+		{
+			if(removeFilesButton.Text == "Suspend"){
+				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
+				
+				var b=MessageBoxButtons.YesNo;
+				
+				DialogResult result=MessageBox.Show(m,exportFileName,b,MessageBoxIcon.Question);
+					
+				if(result==DialogResult.Yes)
+				{
+					
+					IsStopped=true;
+					
+					exportAllButton.Enabled=false;
+				
+					diagnosticsSaveButton.Enabled=false;
+				
+					openFolderButton.Enabled=false;
+				
+					deleteSelectedButton.Enabled=false;
+				
+					refreshListButton.Enabled=false;
+				}
+			}
+			
+		}
+		
+		
+		void StartOrPauseProcessing(object sender, EventArgs e)
+		{
+			try
+			{
+				
+				string _a;
+				var b_2=MessageBoxButtons.YesNo;
+				DialogResult result_2;
+				
+				if(conversionWorker.IsBusy)
+				{
+					MessageBox.Show("Please Wait For Operations to Complete!",exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					
+					return;
+				}
+				
+				if(previewButton.Text=="Suspend"){
+					
+					if(conversionThread!=null)
+						conversionThread.Suspend();
+					
+					_a="You are about to delay the selection process.\n\n"+
+						"After choosing yes, clicking on the resume button\n"+
+						"will continue to process your information.\n\nIf you choose no\n"+
+						"the selection process will be shutdown?";
+					
+					result_2=MessageBox.Show(_a,exportFileName,b_2,MessageBoxIcon.Question);
+					
+					if(result_2==DialogResult.Yes)
+						isConverting=true;
+					else
+						isConverting=false;
+					
+					if(conversionThread!=null)
+						conversionThread.Resume();
+				}
+				else
+				{
+					
+					strSourceDirectory=string.Empty;
+					
+					FolderSelect.FolderSelectDialog folderSourceDirectory=new FolderSelect.FolderSelectDialog();
+					if(folderSourceDirectory.ShowDialog(Handle))
+					{
+						strSourceDirectory=folderSourceDirectory.FileName;;
+
+					}
+					else
+						return;
+					
+					exportSelectedButton.Enabled=false;
+					
+					if(strSourceDirectory.Trim()!=string.Empty)
+					{
+						string CS_answer_0=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
+						strSourceDirectory+="\\QuickIndexer-Single-Merge--"+CS_answer_0;
+						selectedCount=0;
+						
+						errorCount=0;
+						if(!Directory.Exists(strSourceDirectory))
+						{
+							DirectoryInfo di_0411=Directory.CreateDirectory(strSourceDirectory);
+						}
+					
+						conversionThread=new Thread(new ThreadStart(ShowConversionResult));
+						if(conversionThread!=null)
+						{
+							previewButton.Text="Suspend";
+						}
+						conversionThread.Start();
+					}
+					else
+					{
+						_a="Please wait for the process to finish!";
+						var C_answer=MessageBoxButtons.OK;
+						var O_answer=MessageBox.Show(_a,exportFileName,C_answer,MessageBoxIcon.Warning);
+						
+						return;
+					}
+				}
+				
+			}
+			catch(Exception Ex)
+			{
+				var O_answer=MessageBox.Show(Ex.ToString());
+			}
+			
+		}
+		
+		void StartOrPauseSecondaryProcessing(object sender, EventArgs e)
+		{
+			try
+			{
+				
+				string _a;
+				var b_2=MessageBoxButtons.YesNo;
+				DialogResult result_2;
+				
+				if(conversionWorker.IsBusy)
+				{
+					
+					var m_a=MessageBox.Show("Please Wait For Operations to Complete!",exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					
+					return;
+				}
+				
+				if(exportSelectedButton.Text=="Suspend"){
+					
+					if(conversionThread!=null)
+						conversionThread.Suspend();
+					
+					_a="You are about to delay the selection process.\n\n"+
+						"After choosing yes, clicking on the resume button\n"+
+						"will continue to process your information.\n\nIf you choose no\n"+
+						"the selection process will be shutdown?";
+					
+					result_2=MessageBox.Show(_a,exportFileName,b_2,MessageBoxIcon.Question);
+					
+					if(result_2==DialogResult.Yes)
+						isConverting=true;
+					else
+						isConverting=false;
+					
+					if(conversionThread!=null)
+						conversionThread.Resume();
+				}
+				else
+				{
+					
+					strSourceDirectory=string.Empty;
+					
+					FolderSelect.FolderSelectDialog folderSourceDirectory=new FolderSelect.FolderSelectDialog();
+					if(folderSourceDirectory.ShowDialog(Handle))
+					{
+						strSourceDirectory=folderSourceDirectory.FileName;;
+
+					}
+					else
+						return;
+					
+					previewButton.Enabled=false;
+					
+					if(strSourceDirectory.Trim()!=string.Empty)
+					{
+						DateTime C_answer=DateTime.Now;
+						string CS_answer_0=C_answer.ToString("ddddMMMMd hh_mmtt");
+						strSourceDirectory+="\\QuickIndexer-Single-Merge--"+CS_answer_0;
+						selectedCount=0;
+						
+						errorCount=1;
+						if(!Directory.Exists(strSourceDirectory))
+						{
+							DirectoryInfo di_0411=Directory.CreateDirectory(strSourceDirectory);
+						}
+					
+						conversionThread=new Thread(new ThreadStart(ShowConversionResult));
+						
+						if(conversionThread!=null)
+						{
+							exportSelectedButton.Text="Suspend";
+						}
+						conversionThread.Start();
+					}
+					else
+					{
+						_a="Please wait for the process to finish!";
+						var C_answer=MessageBoxButtons.OK;
+						var O_answer=MessageBox.Show(_a,exportFileName,C_answer,MessageBoxIcon.Warning);
+						
+						return;
+					}
+				}
+				
+			}
+			catch(Exception Ex)
+			{
+				var O_answer=MessageBox.Show(Ex.ToString());
+			}
+			
+		}
+		
+		
+		void ConfirmAndDisableSecondGroup(object sender, EventArgs e)
+		{
+			if(removeFilesButton.Text == "Suspend"){
+				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
+				
+				var b=MessageBoxButtons.YesNo;
+				
+				DialogResult result=MessageBox.Show(m,exportFileName,b,MessageBoxIcon.Question);
+					
+				if(result==DialogResult.Yes)
+				{
+					
+					IsStopped=true;
+					
+					exportAllButton.Enabled=false;
+				
+					diagnosticsSaveButton.Enabled=false;
+				
+					openFolderButton.Enabled=false;
+				
+					deleteSelectedButton.Enabled=false;
+				
+					refreshListButton.Enabled=false;
+				}
+			}
+		}
+		
+		void ConfirmAndDisableThirdGroup(object sender, EventArgs e)
+		{
+			if(removeFilesButton.Text == "Suspend"){
+				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
+				
+				var b=MessageBoxButtons.YesNo;
+				
+				DialogResult result=MessageBox.Show(m,exportFileName,b,MessageBoxIcon.Question);
+					
+				if(result==DialogResult.Yes)
+				{
+					
+					IsStopped=true;
+					
+					exportAllButton.Enabled=false;
+				
+					diagnosticsSaveButton.Enabled=false;
+				
+					openFolderButton.Enabled=false;
+				
+					deleteSelectedButton.Enabled=false;
+				
+					refreshListButton.Enabled=false;
+				}
+			}
+		}
+		
+	}
+}

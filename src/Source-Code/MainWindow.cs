@@ -1,0 +1,297 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using HtmlAgilityPack;
+
+
+namespace HEICConverterWizard
+{
+	public partial class MainWindow : Form
+	{
+        void AddResultRow(string strLink, string strSource, int statusCode, bool crawler)
+        {
+            try
+            {
+                if (PrimaryLinksList.InvokeRequired == false)
+                {
+                    int num = TotalLinksList.Items.Count;
+                    int num2 = PrimaryLinksList.Items.Count + 1;
+                    string nf = string.Empty;
+                    System.Drawing.Image nfImg = null;
+
+                    if (crawler == true)
+                    {
+                        nf = "HEIC";
+                        nfImg = StatusImages.Images[3];
+                    }
+
+                    System.Drawing.Image iImg = StatusImages.Images[6];
+                    if (statusCode.ToString().StartsWith("2"))
+                    {
+                        iImg = StatusImages.Images[1];
+                    }
+
+                    PrimaryLinksList.AddObjects(new List<ListColumns>
+                    {
+                        new ListColumns {
+                            No = num2,
+                            Status_Code = statusCode.ToString(),
+                            Link = strLink,
+                            Source_URL = strSource,
+                            NoFollow_Link = nf,
+                            ImageLink = iImg,
+                            ImageSource_URL = StatusImages.Images[2],
+                            ImageNoFollow_Link = nfImg
+                        }
+                    });
+
+                    PrimaryCountLabel.Text = num2 + " INTERNAL LINKS";
+
+                    if (statusCode.ToString().StartsWith("2"))
+                    {
+                        int nolinks = SecondaryLinksList.Items.Count + 1;
+                        nf = string.Empty;
+                        if (crawler == true) nf = "HEIC";
+
+                        SecondaryLinksList.AddObjects(new List<ListColumns>
+                        {
+                            new ListColumns {
+                                No = nolinks,
+                                Status_Code = statusCode.ToString(),
+                                Link = strLink,
+                                Source_URL = strSource,
+                                NoFollow_Link = nf,
+                                ImageLink = iImg,
+                                ImageSource_URL = StatusImages.Images[2],
+                                ImageNoFollow_Link = nfImg
+                            }
+                        });
+
+                        SecondaryCountLabel.Text = SecondaryLinksList.Items.Count + " INTERNAL LINKS";
+                    }
+                    else if (statusCode.ToString().StartsWith("3"))
+                    {
+                        int nolinks = TertiaryLinksList.Items.Count + 1;
+                        nf = string.Empty;
+                        if (crawler == true) nf = "HEIC";
+
+                        TertiaryLinksList.AddObjects(new List<ListColumns>
+                        {
+                            new ListColumns {
+                                No = nolinks,
+                                Status_Code = statusCode.ToString(),
+                                Link = strLink,
+                                Source_URL = strSource,
+                                NoFollow_Link = nf,
+                                ImageLink = iImg,
+                                ImageSource_URL = StatusImages.Images[2],
+                                ImageNoFollow_Link = nfImg
+                            }
+                        });
+
+                        TertiaryCountLabel.Text = TertiaryLinksList.Items.Count + " INTERNAL LINKS";
+                    }
+
+                    ResultsChart.Series["Series1"].Points[0].Label = num.ToString();
+                    ResultsChart.Series["Series1"].Points[1].Label = ErrorLinksList.Items.Count.ToString();
+                    ResultsChart.Series["Series1"].Points[2].Label = num2.ToString();
+                    ResultsChart.Series["Series1"].Points[3].Label = SecondaryLinksList.Items.Count.ToString();
+                    ResultsChart.Series["Series1"].Points[4].Label = TertiaryLinksList.Items.Count.ToString();
+                }
+                else
+                {
+                    Invoke(new AddResultDelegate(AddResultRow), new object[] { strLink, strSource, statusCode, crawler });
+                }
+            }
+            catch
+            {
+            }
+        }
+
+		private static int GetResponseStatus(WebClient client, out string statusDescription)
+		{
+			FieldInfo field = ((object)client).GetType().GetField("_webResponse", BindingFlags.Instance | BindingFlags.NonPublic);
+			if (field != (FieldInfo)null)
+			{
+				HttpWebResponse response = field.GetValue((object)client) as HttpWebResponse;
+				if (response != null)
+				{
+					statusDescription = response.StatusDescription;
+					return (int)response.StatusCode;
+				}
+			}
+			statusDescription = null;
+			return 0;
+		}
+
+		public static List<string> GetLinksFromWebsite(string htmlSource, ref List<int> offset, List<string> strURLList)
+		{
+            List<string> linksList = new List<string>();
+			if (htmlSource == String.Empty)
+				return linksList;
+			try
+			{
+                //Loaded from the HtmlAgilityPack nuget package
+                HtmlAgilityPack.HtmlDocument htmlDocument = new HtmlAgilityPack.HtmlDocument();
+				htmlDocument.LoadHtml(htmlSource);
+				List<string> list = new List<string>();
+				foreach (HtmlNode item in htmlDocument.DocumentNode.SelectNodes("//a[@href]"))
+				{
+					string text = "";
+
+                    try
+                    {
+                        text = item.Attributes["href"].Value;
+                    }
+                    catch
+                    {
+                        text = item.Attributes["HREF"].Value;
+                    }
+
+                    if (!list.Contains(text) && !strURLList.Contains(text))
+                    {
+                        #region Link Clean
+                        offset.Add(item.Line);
+
+                        try
+                        {
+                            list.Add(item.Attributes["href"].Value);
+                        }
+                        catch
+                        {
+                            list.Add(item.Attributes["HREF"].Value);
+                        }
+                        #endregion
+                    }
+				}
+                return list;
+			}
+			catch (System.Exception)
+			{
+				return linksList;
+			}
+		}
+
+		private string GetLine(string sit, int counter)
+		{
+			string text = sit.Replace("Line content: \n", "");
+			string[] array = text.Split('\n');
+			if (array.Length >= counter)
+			{
+				return array[counter - 1];
+			}
+			return null;
+		}
+
+		private void GetResponseOrError(HttpWebRequest request, ref HttpWebResponse response)
+		{
+			try { response = (HttpWebResponse)request.GetResponse(); }
+			catch (WebException ex) { response = (HttpWebResponse)ex.Response; }
+		}
+
+		private void StartCheckThreads()
+		{
+            try
+            {
+                Thread thread = null;
+                Thread thread2 = null;
+                int num = 0;
+                int num2 = 0;
+                while (num2 < LinkUrls.Count)
+                {
+                    if (!((RetryLimited ? RetryCount < 100 : true) && (ExtendedRetries || RetryCount < 500) && !IsStopped))
+                    {
+                        break;
+                    }
+                    try
+                    {
+                        if (num == 0)
+                        {
+                            SetStatusText(num2 + 1 + " of " + LinkUrls.Count);
+                        }
+                        else
+                        {
+                            num++;
+                            if (num >= 25) num = 0;
+                        }
+                    }
+                    catch { }
+                    try
+                    {
+                        ThreadStart threadStart = null;
+                        ThreadStart threadStart2 = null;
+
+                        string strDomain = LinkUrls[num2];
+                        string sourceUrl = LinkSources[num2];
+                        string linkText = LinkTexts[num2];
+                        string altText = LinkAltTexts[num2];
+                        bool noFollow = LinkNoFollowFlags[num2];
+                        bool imageLink = LinkImageFlags[num2];
+
+                        try
+                        {
+                            if (thread != null && thread.IsAlive && thread2 != null && thread2.IsAlive)
+                            {
+                                thread.Join();
+                            }
+                        }
+                        catch { }
+                        try
+                        {
+                            if (thread != null && thread.IsAlive)
+                            {
+                                if (threadStart == null) threadStart = delegate
+                                {
+                                    checkLinks(strDomain, sourceUrl, linkText, altText, noFollow, imageLink);
+                                };
+                                thread2 = new Thread(threadStart);
+                                thread2.Start();
+                            }
+                            else
+                            {
+                                if (threadStart2 == null) threadStart2 = delegate
+                                {
+                                    searchSiteweb(strDomain, sourceUrl, linkText, altText, noFollow, imageLink);
+                                };
+                                thread = new Thread(threadStart2);
+                                thread.Start();
+                                if (num2 == LinkUrls.Count - 1)
+                                {
+                                    thread.Join();
+                                }
+                            }
+                        }
+                        catch (System.Exception)
+                        {
+
+                        }
+                    }
+                    catch
+                    {
+
+                    }
+                    num2++;
+                }
+                //Fail safe
+                try
+                {
+                    if (thread != null && thread.IsAlive) thread.Join();
+                }
+                catch { }
+                try
+                {
+                    if (thread2 != null && thread2.IsAlive) thread2.Join();
+                }
+                catch { }
+
+            }
+            catch
+            {
+
+            }
+		}
+	}
+}
