@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 
 
@@ -26,7 +27,7 @@ namespace HEICConverterWizard
 					if (strFolder.ToLower().EndsWith(".heic"))
 					{
 						string filename = string.Empty;
-						int iPos = strFolder.ToString().LastIndexOf('\\');
+						int iPos = strFolder.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 						if (iPos != -1)
 						{
 							filename = strFolder.ToString().Substring(iPos + 1);
@@ -48,7 +49,7 @@ namespace HEICConverterWizard
 					strFolder = directories[i];
 
 					string directory = string.Empty;
-					int iPos = strFolder.ToString().LastIndexOf('\\');
+					int iPos = strFolder.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if (iPos != -1)
 					{
 						directory = strFolder.ToString().Substring(iPos + 1);
@@ -119,7 +120,7 @@ namespace HEICConverterWizard
 					{
 						string fileLocation = string.Empty;
 
-						int iPos = f[0].ToString().LastIndexOf('\\');
+						int iPos = f[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 						if (iPos != -1)
 						{
 							fileLocation = f[0].ToString().Substring(0, iPos + 1);
@@ -135,7 +136,7 @@ namespace HEICConverterWizard
 								filename1 = f[i];
 
 								string filename = string.Empty;
-								iPos = filename1.ToString().LastIndexOf('\\');
+								iPos = filename1.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 								if (iPos != -1)
 								{
 									filename = filename1.ToString().Substring(iPos + 1);
@@ -438,13 +439,13 @@ namespace HEICConverterWizard
 							TertiaryCountLabel.Text = TertiaryLinksList.Items.Count.ToString() + " Links";
 						}
 
-					ResultsChart.Series["Canonical"].Points[0].Label = iCount1.ToString();
-					ResultsChart.Series["Canonical"].Points[1].Label = ErrorLinksList.Items.Count.ToString();
-					ResultsChart.Series["Canonical"].Points[2].Label = iCount2.ToString();
+					ResultsChart.Series["統計項目"].Points[0].Label = iCount1.ToString();
+					ResultsChart.Series["統計項目"].Points[1].Label = ErrorLinksList.Items.Count.ToString();
+					ResultsChart.Series["統計項目"].Points[2].Label = iCount2.ToString();
 
-					ResultsChart.Series["Canonical"].Points[3].Label = SecondaryLinksList.Items.Count.ToString();
+					ResultsChart.Series["統計項目"].Points[3].Label = SecondaryLinksList.Items.Count.ToString();
 
-					ResultsChart.Series["Canonical"].Points[4].Label = TertiaryLinksList.Items.Count.ToString();
+					ResultsChart.Series["統計項目"].Points[4].Label = TertiaryLinksList.Items.Count.ToString();
 
 				}
 				else
@@ -456,6 +457,55 @@ namespace HEICConverterWizard
 			{
 
 			}
+		}
+
+		private delegate void Add(TreeNode parent, string text, int imageIndex, int selectedImageIndex);
+		private delegate void FinalizeTreeHandler();
+		private delegate void SetStatusTextHandler(string filename2);
+		private delegate void UpdateCountsHandler(string filename1);
+		private delegate void AddLinkRowHandler(string strLink2, string strUrl, int iStatusCode1, bool noFollow2, bool pageLink2, bool htmlAttrib, bool robotsText);
+
+		private void Add1(TreeNode parent, string text, int imageIndex, int selectedImageIndex)
+		{
+			rootNode = new TreeNode(text, imageIndex, selectedImageIndex);
+			if (parent == null)
+				fileTree.Nodes.Add(rootNode);
+			else
+				parent.Nodes.Add(rootNode);
+		}
+
+		private void BrowseForSourceFolder(object sender, EventArgs e)
+		{
+			FolderSelect.FolderSelectDialog folderSelect = new FolderSelect.FolderSelectDialog();
+			if (folderSelect.ShowDialog(Handle))
+			{
+				strSourceDirectory = folderSelect.FileName;
+				directoryTextBox.Text = strSourceDirectory;
+				StartScan(false);
+			}
+		}
+
+		private void AddSourceFiles(object sender, EventArgs e)
+		{
+			if (mboxOpenFileDialog.ShowDialog() == DialogResult.OK)
+				StartScan(true);
+		}
+
+		private void StartScan(bool fileDialog)
+		{
+			fromFileDialog = fileDialog;
+			fileTree.Nodes.Clear();
+			optionsGroupBox.Visible = true;
+			cancelButton.Visible = true;
+
+			scanThread = new Thread(new ThreadStart(FillTree));
+			scanThread.IsBackground = true;
+			scanThread.Start();
+		}
+
+		private void CancelScan(object sender, EventArgs e)
+		{
+			IsStopped = true;
 		}
 	}
 }

@@ -26,7 +26,7 @@ namespace HEICConverterWizard
 					string C=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
 					
 					string O_D=O_f_d.FileName;
-					O_D+="\\QuickIndexer-Single-Merge--"+C;
+					O_D+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+C;
 					
 					var O_Di=Directory.CreateDirectory(O_D);
 					
@@ -39,7 +39,7 @@ namespace HEICConverterWizard
 
 					string O_I_L=string.Empty;
 					
-					O_I_L=O_D+"\\"+StringTable.GetString(1366)+StringTable.GetString(1387)+O_N_1+StringTable.GetString(1387)+C+".csv";
+					O_I_L=O_D+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+O_N_1+StringTable.GetString(1387)+C+".csv";
 					
 					if(!File.Exists(O_I_L))
 					{
@@ -149,7 +149,7 @@ namespace HEICConverterWizard
 					string B=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
 					
 					string O_d=O_f_d.FileName;
-					O_d+="\\QuickIndexer-Single-Merge--"+B;
+					O_d+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+B;
 					
 					var O_di=Directory.CreateDirectory(O_d);
 					
@@ -162,7 +162,7 @@ namespace HEICConverterWizard
 					else if(A==StringTable.GetString(7456))	O_n__1=StringTable.GetString(1329);
 					else O_n__1="Edited";
 					
-					string O_i_l=O_d+"\\"+StringTable.GetString(1366)+StringTable.GetString(1387)+O_n__1+StringTable.GetString(1387)+B+".css";
+					string O_i_l=O_d+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+O_n__1+StringTable.GetString(1387)+B+".csv";
 					
 					ListView.SelectedIndexCollection s=null;
 					if(A=="Agricultural-Resources")	s=((ListView)TotalLinksList).SelectedIndices;
@@ -328,7 +328,7 @@ namespace HEICConverterWizard
 					if(strSourceDirectory.Trim()!=string.Empty)
 					{
 						string CS_answer_0=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
-						strSourceDirectory+="\\QuickIndexer-Single-Merge--"+CS_answer_0;
+						strSourceDirectory+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+CS_answer_0;
 						selectedCount=0;
 						
 						errorCount=0;
@@ -419,7 +419,7 @@ namespace HEICConverterWizard
 					{
 						DateTime C_answer=DateTime.Now;
 						string CS_answer_0=C_answer.ToString("ddddMMMMd hh_mmtt");
-						strSourceDirectory+="\\QuickIndexer-Single-Merge--"+CS_answer_0;
+						strSourceDirectory+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+CS_answer_0;
 						selectedCount=0;
 						
 						errorCount=1;
@@ -507,6 +507,61 @@ namespace HEICConverterWizard
 					refreshListButton.Enabled=false;
 				}
 			}
+		}
+		
+		void ShowConversionResult()
+		{
+			isConverting=true;
+			
+			ListView[] lists={TotalLinksList,ErrorLinksList,PrimaryLinksList,SecondaryLinksList,TertiaryLinksList};
+			TabPage[] pages={mboxTabPage,diagnosticsTabPage,logTabPage,emailTabPage,contactTabPage};
+			
+			try
+			{
+				for(int k=0;k<lists.Length && isConverting && !IsStopped;k++)
+				{
+					string O_I_L=strSourceDirectory+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+pages[k].Name+".csv";
+					
+					StringBuilder l_l=new StringBuilder();
+					if(errorCount==0)
+						l_l.Append("\"ImageID\",\"ImageURI\",\"ImageURL\",\"DownloadName\"");
+					
+					char q='\"';
+					char cm=',';
+					
+					foreach(ListViewItem item in lists[k].Items)
+					{
+						if(!isConverting || IsStopped) break;
+						
+						if(l_l.Length>0)
+							l_l.Append("\n");
+						
+						if(errorCount==0)
+							l_l.Append(q+item.Text+q+cm+q+item.SubItems[2].Text+q+cm+q+item.SubItems[3].Text+q+cm);
+						else
+							l_l.Append(item.SubItems[2].Text);
+						
+						selectedCount++;
+					}
+					
+					File.WriteAllText(O_I_L,l_l.ToString());
+				}
+			}
+			catch
+			{
+			}
+			
+			Invoke(new MethodInvoker(delegate
+			{
+				previewButton.Text="Save All Rows\u2026";
+				exportSelectedButton.Text="Save All Links\u2026";
+				previewButton.Enabled=true;
+				exportSelectedButton.Enabled=true;
+				
+				string _sm_="Success!";
+				_sm_+="\n\n"+selectedCount+" Rows\r\nhave been Saved to:\n"+strSourceDirectory;
+				TopMostMessageBox.Show(_sm_,exportFileName);
+			}));
 		}
 		
 	}

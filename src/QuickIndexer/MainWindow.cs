@@ -286,5 +286,10 @@ namespace HEICConverterWizard
             ResultsChart.Series["統計項目"].Points[4].Color = System.Drawing.Color.Blue;
             ResultsChart.Series["統計項目"].Points[4].LabelForeColor = System.Drawing.Color.White;
         }
+
+        private void ShowWizardStep(int step)
+        {
+            mainTabControl.SelectedIndex = step - 1;
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Threading;
@@ -95,11 +96,11 @@ namespace HEICConverterWizard
                         TertiaryCountLabel.Text = TertiaryLinksList.Items.Count + " INTERNAL LINKS";
                     }
 
-                    ResultsChart.Series["Series1"].Points[0].Label = num.ToString();
-                    ResultsChart.Series["Series1"].Points[1].Label = ErrorLinksList.Items.Count.ToString();
-                    ResultsChart.Series["Series1"].Points[2].Label = num2.ToString();
-                    ResultsChart.Series["Series1"].Points[3].Label = SecondaryLinksList.Items.Count.ToString();
-                    ResultsChart.Series["Series1"].Points[4].Label = TertiaryLinksList.Items.Count.ToString();
+                    ResultsChart.Series["統計項目"].Points[0].Label = num.ToString();
+                    ResultsChart.Series["統計項目"].Points[1].Label = ErrorLinksList.Items.Count.ToString();
+                    ResultsChart.Series["統計項目"].Points[2].Label = num2.ToString();
+                    ResultsChart.Series["統計項目"].Points[3].Label = SecondaryLinksList.Items.Count.ToString();
+                    ResultsChart.Series["統計項目"].Points[4].Label = TertiaryLinksList.Items.Count.ToString();
                 }
                 else
                 {
@@ -292,6 +293,122 @@ namespace HEICConverterWizard
             {
 
             }
+		}
+
+		delegate void AddResultDelegate(string strLink, string strSource, int statusCode, bool crawler);
+
+		private void StartLinkCheck(object sender, EventArgs e)
+		{
+			if (sourcePathTextBox.Text.Trim() == string.Empty)
+			{
+				MessageBox.Show("Please enter the address of a website!", exportFileName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
+
+			searchText = sourcePathTextBox.Text.Trim();
+			IsStopped = false;
+
+			//Mono's InvokeRequired is false for a control without a handle: make the two lists' handles,
+			//so that AddLinkRow and AddResultRow add their rows on this thread, one at a time
+			IntPtr listHandle = TotalLinksList.Handle;
+			listHandle = PrimaryLinksList.Handle;
+
+			TotalLinksList.Items.Clear();
+			ErrorLinksList.Items.Clear();
+			PrimaryLinksList.Items.Clear();
+			SecondaryLinksList.Items.Clear();
+			TertiaryLinksList.Items.Clear();
+
+			LinkUrls.Clear();
+			LinkSources.Clear();
+			LinkTexts.Clear();
+			LinkAltTexts.Clear();
+			LinkNoFollowFlags.Clear();
+			LinkImageFlags.Clear();
+
+			LinkSources.Add(searchText);
+			LinkTexts.Add(string.Empty);
+			LinkAltTexts.Add(string.Empty);
+			LinkNoFollowFlags.Add(false);
+			LinkImageFlags.Add(false);
+			LinkUrls.Add(searchText);
+
+			mboxParseThread = new Thread(new ThreadStart(StartCheckThreads));
+			mboxParseThread.IsBackground = true;
+			mboxParseThread.Start();
+		}
+
+		private void searchSiteweb(string strLink, string strSource, string strText, string strAlt, bool noFollow, bool imageLink)
+		{
+			checkLinks(strLink, strSource, strText, strAlt, noFollow, imageLink);
+		}
+
+		private void checkLinks(string strLink, string strSource, string strText, string strAlt, bool noFollow, bool imageLink)
+		{
+			try
+			{
+				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(strLink);
+				request.AllowAutoRedirect = false;
+				HttpWebResponse response = null;
+				GetResponseOrError(request, ref response);
+
+				int statusCode = response == null ? 0 : (int)response.StatusCode;
+				bool isHtml = response != null && response.ContentType != null && response.ContentType.Contains("text/html");
+				bool isSuccess = statusCode.ToString().StartsWith("2");
+				Uri pageUri = new Uri(strLink);
+
+				if (pageUri.Host == new Uri(searchText).Host)
+				{
+					AddResultRow(strLink, strSource, statusCode, noFollow);
+
+					if (isSuccess && isHtml)
+					{
+						string page;
+						using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+						{
+							page = reader.ReadToEnd();
+						}
+
+						List<int> offsets = new List<int>();
+						List<string> links = GetLinksFromWebsite(page, ref offsets, LinkUrls);
+						for (int i = 0; i < links.Count; i++)
+						{
+							Uri linkUri;
+							if (!Uri.TryCreate(pageUri, links[i], out linkUri) || (linkUri.Scheme != Uri.UriSchemeHttp && linkUri.Scheme != Uri.UriSchemeHttps))
+								continue;
+
+							string line = GetLine(page, offsets[i]) ?? string.Empty;
+							lock (LinkUrls)
+							{
+								if (LinkUrls.Contains(linkUri.AbsoluteUri))
+									continue;
+
+								//LinkUrls last: StartCheckThreads reads the others at the index it counts in LinkUrls
+								LinkSources.Add(strLink);
+								LinkTexts.Add(line);
+								LinkAltTexts.Add(string.Empty);
+								LinkNoFollowFlags.Add(line.Contains("nofollow"));
+								LinkImageFlags.Add(line.Contains("<img"));
+								LinkUrls.Add(linkUri.AbsoluteUri);
+							}
+						}
+					}
+				}
+				else
+				{
+					bool isBroken = !isSuccess && !statusCode.ToString().StartsWith("3");
+					AddLinkRow(strLink, strSource, statusCode, noFollow, isBroken, isHtml, strText.Contains("target="));
+				}
+
+				if (response != null)
+					response.Close();
+
+				UpdateCounts(strLink);
+			}
+			catch
+			{
+
+			}
 		}
 	}
 }
