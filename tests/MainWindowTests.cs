@@ -121,37 +121,43 @@ public class MainWindowTests : IDisposable
         {
             CheckLinks(site);
 
-            string gone = "http://localhost:" + new Uri(site.Address).Port + "/gone";
+            string elsewhere = "http://localhost:" + new Uri(site.Address).Port + "/missing";
             Assert.Equal(new[] { "/", "/missing", "/moved", "/moved2", "/page", "/page2" },
                 Column(List("PrimaryLinksList"), 2).Select(link => new Uri(link).AbsolutePath).OrderBy(path => path));
             ListViewItem missing = List("PrimaryLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text.EndsWith("/missing"));
             Assert.Equal(new[] { "404", site.Address }, new[] { missing.SubItems[1].Text, missing.SubItems[3].Text });
             Assert.Equal("HEIC", List("PrimaryLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text.EndsWith("/page2")).SubItems[4].Text);
             Assert.Equal(new[] { "200", "200", "200" }, Column(List("SecondaryLinksList"), 1));
-            Assert.Equal(new[] { "301", "302" }, Column(List("TertiaryLinksList"), 1).OrderBy(code => code));
+            Assert.Equal(new[] { "301", "301", "302" }, Column(List("TertiaryLinksList"), 1).OrderBy(code => code));
 
-            ListViewItem external = List("TotalLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text == gone);
+            ListViewItem external = List("TotalLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text == elsewhere);
             Assert.Equal(new[] { "404", site.Address }, new[] { external.SubItems[1].Text, external.SubItems[3].Text });
             Assert.Equal(new[] { "0", "404" }, Column(List("ErrorLinksList"), 1).OrderBy(code => code));
-            Assert.Equal("Yes", List("ErrorLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text == gone).SubItems[6].Text);
+            Assert.Equal("Yes", List("ErrorLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text == elsewhere).SubItems[6].Text);
 
-            Assert.Equal("2 Links", Ui.Find<Label>(window, "mboxTitleLabel").Text);
+            Assert.Equal("3 Links", Ui.Find<Label>(window, "mboxTitleLabel").Text);
             Assert.Equal("2 Links", Ui.Find<Label>(window, "diagnosticsLabel").Text);
             Assert.Equal("6 INTERNAL LINKS", Ui.Find<Label>(window, "PrimaryCountLabel").Text);
-            Assert.Equal("8 possible errors(s)", Ui.Find<Label>(window, "sizeLabel").Text);
-            Assert.Equal(new[] { "2", "2", "6", "3", "2" },
+            Assert.Equal("9 possible errors(s)", Ui.Find<Label>(window, "sizeLabel").Text);
+            Assert.Equal(new[] { "3", "2", "6", "3", "3" },
                 new[] { "chartNoteLabel", "diagnosticsHintLabel", "chartTitleLabel", "attachmentTitleLabel", "attachmentFilterLabel" }.Select(label => Ui.Find<Label>(window, label).Text));
-            Assert.Equal(new[] { "2", "2", "6", "3", "2" }, Ui.Find<Chart>(window, "ResultsChart").Series["統計項目"].Points.Select(point => point.Label));
+            Assert.Equal(new[] { "3", "2", "6", "3", "3" }, Ui.Find<Chart>(window, "ResultsChart").Series["統計項目"].Points.Select(point => point.Label));
             Assert.StartsWith("Working on ", Ui.Find<Label>(window, "optionsHintLabel").Text);
         }
     }
 
     [Fact]
-    public void AnEmptyAddressWarnsAndStartsNothing()
+    public void AnEmptyAddressStartsNothingAndOneThatDoesNotAnswerIsListedWithStatus0()
     {
         Ui.Answer(Ui.Ok);
         Ui.Click(window, "startButton");
         Assert.Null(typeof(MainWindow).GetField("mboxParseThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window));
+
+        Ui.Find<TextBox>(window, "sourcePathTextBox").Text = "http://localhost:" + Ui.FreePort() + "/";
+        Ui.Click(window, "startButton");
+        Ui.WaitForThread(window, "mboxParseThread");
+        Assert.Equal("0", List("PrimaryLinksList").Items.Cast<ListViewItem>().Single().SubItems[1].Text);
+        Assert.Equal("1", Ui.Find<Chart>(window, "ResultsChart").Series["統計項目"].Points[2].Label);
     }
 
     [Fact]
@@ -264,10 +270,12 @@ public class MainWindowTests : IDisposable
             Ui.SelectTabOf(list);
             MethodInfo columnClick = typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance);
 
+            string[] sorted = Column(list, 2).OrderBy(link => link, StringComparer.OrdinalIgnoreCase).ToArray();
+
             columnClick.Invoke(list, new object[] { new ColumnClickEventArgs(2) });
-            Assert.Equal(new[] { site.Address + "moved", site.Address + "moved2" }, Column(list, 2));
+            Assert.Equal(sorted, Column(list, 2));
             columnClick.Invoke(list, new object[] { new ColumnClickEventArgs(2) });
-            Assert.Equal(new[] { site.Address + "moved2", site.Address + "moved" }, Column(list, 2));
+            Assert.Equal(sorted.Reverse(), Column(list, 2));
         }
     }
 }

@@ -97,7 +97,7 @@ static class Ui
     }
 }
 
-// A small site on 127.0.0.1; links written with host localhost count as another site's.
+// A small site on 127.0.0.1; its links written with host localhost count as another site's.
 sealed class TestSite : IDisposable
 {
     readonly HttpListener listener = new HttpListener();
@@ -114,7 +114,8 @@ sealed class TestSite : IDisposable
             "<a href=\"/moved2\">Moved again</a>\n" +
             "<a href=\"/missing\">Missing</a>\n" +
             "<a href=\"/page2\" rel=\"nofollow\">No follow</a>\n" +
-            "<a href=\"http://localhost:" + port + "/gone\" target=\"_blank\">Gone</a>\n" +
+            "<a href=\"http://localhost:" + port + "/missing\" target=\"_blank\">Missing elsewhere</a>\n" +
+            "<a href=\"http://localhost:" + port + "/moved\">Moved elsewhere</a>\n" +
             "<a href=\"http://localhost:" + Ui.FreePort() + "/closed\">Closed</a>\n" +
             "</body></html>";
         listener.Prefixes.Add(Address);
@@ -130,9 +131,10 @@ sealed class TestSite : IDisposable
             HttpListenerContext context;
             try { context = listener.GetContext(); }
             catch { return; }
-            string path = context.Request.Url.Host == "localhost" ? "/gone" : context.Request.Url.AbsolutePath;
+            string path = context.Request.Url.AbsolutePath;
             HttpListenerResponse response = context.Response;
-            string body = "<html><body>Page</body></html>";
+            // /page2 is not HTML, so its link is not followed.
+            string body = path == "/page2" ? "<a href=\"/hidden\">Hidden</a>" : "<html><body>Page</body></html>";
             if (path == "/")
                 body = startPage;
             else if (path == "/moved" || path == "/moved2")
@@ -142,7 +144,7 @@ sealed class TestSite : IDisposable
             }
             else if (path != "/page" && path != "/page2")
                 response.StatusCode = 404;
-            response.ContentType = "text/html";
+            response.ContentType = path == "/page2" ? "text/plain" : "text/html";
             byte[] bytes = Encoding.UTF8.GetBytes(body);
             response.OutputStream.Write(bytes, 0, bytes.Length);
             response.Close();
