@@ -334,7 +334,9 @@ namespace HEICConverterWizard
             this.emailSubjectColumn.AspectName = this.emailSubjectColumn.Text = "No";
             this.emailFromColumn.AspectName = this.emailFromColumn.Text = "Status_Code";
             this.emailDateColumn.AspectName = this.emailDateColumn.Text = "Link";
+            this.emailDateColumn.Width = 300;
             this.emailSizeColumn.AspectName = this.emailSizeColumn.Text = "Source_URL";
+            this.emailSizeColumn.Width = 300;
             this.emailToColumn.AspectName = this.emailToColumn.Text = "NoFollow_Link";
             this.emailAttachmentColumn.AspectName = this.emailAttachmentColumn.Text = "Indexable";
             // 
@@ -367,7 +369,9 @@ namespace HEICConverterWizard
             this.diagnosticsIdColumn.AspectName = this.diagnosticsIdColumn.Text = "No";
             this.diagnosticsStatusColumn.AspectName = this.diagnosticsStatusColumn.Text = "Status_Code";
             this.diagnosticsNameColumn.AspectName = this.diagnosticsNameColumn.Text = "Link";
+            this.diagnosticsNameColumn.Width = 300;
             this.diagnosticsDetailColumn.AspectName = this.diagnosticsDetailColumn.Text = "Source_URL";
+            this.diagnosticsDetailColumn.Width = 300;
             this.diagnosticsIconColumn.AspectName = this.diagnosticsIconColumn.Text = "NoFollow_Link";
             this.diagnosticsCountColumn.AspectName = this.diagnosticsCountColumn.Text = "Indexable";
             this.diagnosticsTimeColumn.AspectName = this.diagnosticsTimeColumn.Text = "Target";
@@ -401,7 +405,9 @@ namespace HEICConverterWizard
             this.logTimeColumn.AspectName = this.logTimeColumn.Text = "No";
             this.logLevelColumn.AspectName = this.logLevelColumn.Text = "Status_Code";
             this.logMessageColumn.AspectName = this.logMessageColumn.Text = "Link";
+            this.logMessageColumn.Width = 300;
             this.logSourceColumn.AspectName = this.logSourceColumn.Text = "Source_URL";
+            this.logSourceColumn.Width = 300;
             this.mboxNameColumn.AspectName = this.mboxNameColumn.Text = "NoFollow_Link";
             // 
             // openFolderButton
@@ -433,7 +439,9 @@ namespace HEICConverterWizard
             this.contactNameColumn.AspectName = this.contactNameColumn.Text = "No";
             this.contactEmailColumn.AspectName = this.contactEmailColumn.Text = "Status_Code";
             this.contactCountColumn.AspectName = this.contactCountColumn.Text = "Link";
+            this.contactCountColumn.Width = 300;
             this.optionsNameColumn.AspectName = this.optionsNameColumn.Text = "Source_URL";
+            this.optionsNameColumn.Width = 300;
             this.optionsValueColumn.AspectName = this.optionsValueColumn.Text = "NoFollow_Link";
             // 
             // deleteSelectedButton
@@ -466,7 +474,9 @@ namespace HEICConverterWizard
             this.attachmentNameColumn.AspectName = this.attachmentNameColumn.Text = "No";
             this.attachmentTypeColumn.AspectName = this.attachmentTypeColumn.Text = "Status_Code";
             this.attachmentPathColumn.AspectName = this.attachmentPathColumn.Text = "Link";
+            this.attachmentPathColumn.Width = 300;
             this.attachmentSizeColumn.AspectName = this.attachmentSizeColumn.Text = "Source_URL";
+            this.attachmentSizeColumn.Width = 300;
             this.mboxSizeColumn.AspectName = this.mboxSizeColumn.Text = "NoFollow_Link";
             // 
             // refreshListButton

@@ -15,6 +15,17 @@ namespace BrightIdeasSoftware
             FullRowSelect = true;
         }
 
+        // Mono answers false while the list has no handle (its tab not yet shown), so rows would be added from
+        // several threads at once; like Windows, ask the form then.
+        public new bool InvokeRequired
+        {
+            get
+            {
+                Form form = FindForm();
+                return IsHandleCreated || form == null ? base.InvokeRequired : form.InvokeRequired;
+            }
+        }
+
         // Kept for its callers; links are not drawn as hyperlinks.
         public bool UseHyperlinks { get; set; }
 

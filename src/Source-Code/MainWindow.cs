@@ -308,11 +308,6 @@ namespace HEICConverterWizard
 			searchText = sourcePathTextBox.Text.Trim();
 			IsStopped = false;
 
-			//Mono's InvokeRequired is false for a control without a handle: make the two lists' handles,
-			//so that AddLinkRow and AddResultRow add their rows on this thread, one at a time
-			IntPtr listHandle = TotalLinksList.Handle;
-			listHandle = PrimaryLinksList.Handle;
-
 			TotalLinksList.Items.Clear();
 			ErrorLinksList.Items.Clear();
 			PrimaryLinksList.Items.Clear();
