@@ -14,6 +14,12 @@ namespace HEICConverterWizard
                 components.Dispose();
             }
             base.Dispose(disposing);
+            //A save paused with Yes stops as if answered No, so that it does not keep the program running
+            if (disposing && conversionThread != null && (conversionThread.ThreadState & System.Threading.ThreadState.Suspended) != 0)
+            {
+                isConverting = false;
+                conversionThread.Resume();
+            }
         }
 
         private void InitializeComponent()

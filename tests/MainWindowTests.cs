@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using HEICConverterWizard;
@@ -36,6 +37,16 @@ public class MainWindowTests : IDisposable
         Ui.Find<TextBox>(window, "sourcePathTextBox").Text = site.Address;
         Ui.Click(window, "startButton");
         Ui.WaitForThread(window, "mboxParseThread");
+    }
+
+    // Saving to a folder where nothing can be written tells the user so.
+    static void SaveFailsWithAMessage(Action save)
+    {
+        Environment.CurrentDirectory = "/proc";
+        bool told = false;
+        Ui.Answer(Ui.Ok, dialog => { told = true; Ui.Ok(dialog); });
+        save();
+        Assert.True(told);
     }
 
     static string SavedFolder(string chosen)
@@ -144,6 +155,11 @@ public class MainWindowTests : IDisposable
             Assert.Equal(new[] { "3", "2", "6", "3", "3" }, Ui.Find<Chart>(window, "ResultsChart").Series["統計項目"].Points.Select(point => point.Label));
             Assert.StartsWith("Working on ", Ui.Find<Label>(window, "optionsHintLabel").Text);
         }
+        using (TestSite site = new TestSite("<html><body>\n<a href=\"/slow\">Slow</a>\n<a href=\"/page\">Page</a>\n</body></html>"))
+        {
+            CheckLinks(site);
+            Assert.Contains(site.Address + "late", Column(List("PrimaryLinksList"), 2));
+        }
     }
 
     [Fact]
@@ -182,6 +198,7 @@ public class MainWindowTests : IDisposable
                 "\"1\",\"" + list.Items[0].SubItems[2].Text + "\",\"" + site.Address + "\",",
                 "\"3\",\"" + list.Items[2].SubItems[2].Text + "\",\"" + site.Address + "\","
             }, File.ReadAllLines(file));
+            SaveFailsWithAMessage(() => Ui.Click(window, "openFolderButton"));
         }
     }
 
@@ -203,6 +220,7 @@ public class MainWindowTests : IDisposable
 
             string file = Directory.GetFiles(SavedFolder(chosen), "QuickIndexer-NOAA-*.csv").Single();
             Assert.Equal(Column(list, 2).Skip(1), File.ReadAllLines(file));
+            SaveFailsWithAMessage(() => list.ContextMenuStrip.Items["copyMenuItem"].PerformClick());
         }
     }
 
@@ -219,9 +237,19 @@ public class MainWindowTests : IDisposable
                 string chosen = Ui.NewFolder();
                 Environment.CurrentDirectory = chosen;
 
-                Ui.Answer(Ui.Ok, Ui.Ok);
+                Ui.Answer(Ui.Ok);
                 Ui.Click(window, button);
                 Assert.Equal("Suspend", Ui.Find<Button>(window, button).Text);
+                // Paused with Yes while it waits for the rows: nothing is saved until Resume.
+                Thread thread = (Thread)typeof(MainWindow).GetField("conversionThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+                while ((thread.ThreadState & ThreadState.WaitSleepJoin) == 0)
+                    Thread.Sleep(10);
+                Ui.Answer(Ui.Press("Yes"));
+                Ui.Click(window, button);
+                Assert.Equal("Resume", Ui.Find<Button>(window, button).Text);
+                Assert.Empty(Directory.GetFiles(SavedFolder(chosen)));
+                Ui.Answer(Ui.Ok);
+                Ui.Click(window, button);
                 Ui.WaitForThread(window, "conversionThread");
 
                 string saved = SavedFolder(chosen);

@@ -104,7 +104,7 @@ sealed class TestSite : IDisposable
     public readonly string Address;
     readonly string startPage;
 
-    public TestSite()
+    public TestSite(string page = null)
     {
         int port = Ui.FreePort();
         Address = "http://127.0.0.1:" + port + "/";
@@ -118,6 +118,7 @@ sealed class TestSite : IDisposable
             "<a href=\"http://localhost:" + port + "/moved\">Moved elsewhere</a>\n" +
             "<a href=\"http://localhost:" + Ui.FreePort() + "/closed\">Closed</a>\n" +
             "</body></html>";
+        startPage = page ?? startPage;
         listener.Prefixes.Add(Address);
         listener.Prefixes.Add("http://localhost:" + port + "/");
         listener.Start();
@@ -137,6 +138,12 @@ sealed class TestSite : IDisposable
             string body = path == "/page2" ? "<a href=\"/hidden\">Hidden</a>" : "<html><body>Page</body></html>";
             if (path == "/")
                 body = startPage;
+            else if (path == "/slow")
+            {
+                // Answers late, with a link that is found while the last listed link is checked.
+                Thread.Sleep(1000);
+                body = "<html><body><a href=\"/late\">Late</a></body></html>";
+            }
             else if (path == "/moved" || path == "/moved2")
             {
                 response.StatusCode = path == "/moved" ? 301 : 302;

@@ -64,7 +64,7 @@ namespace HEICConverterWizard
 						
 						string idx=s[c___].ToString();
 							
-						int i=Convert.ToInt16(idx);
+						int i=Convert.ToInt32(idx);
 						
 						ListViewItem item=null;
 
@@ -129,10 +129,11 @@ namespace HEICConverterWizard
 					}
 
 					if(Directory.Exists(_crop_d))
-						Process.Start("explorer.exe",_crop_d);
+						try{Process.Start("explorer.exe",_crop_d);}catch{}
 				}
-				catch
+				catch(Exception Ex)
 				{
+					MessageBox.Show(Ex.Message,exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Error);
 				}
 				
 				skippedCount=0;
@@ -178,7 +179,7 @@ namespace HEICConverterWizard
 						
 						string idx=s[c_1].ToString();
 						
-						int i=Convert.ToInt16(idx);
+						int i=Convert.ToInt32(idx);
 						
 						ListViewItem item=null;
 						if(A=="Agricultural-Resources")	item=TotalLinksList.Items[i];
@@ -217,10 +218,11 @@ namespace HEICConverterWizard
 					}
 					
 					if(Directory.Exists(p))
-						Process.Start("Explorer.exe",p);
+						try{Process.Start("Explorer.exe",p);}catch{}
 				}
-				catch
+				catch(Exception Ex)
 				{
+					MessageBox.Show(Ex.Message,exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Error);
 				}
 				
 				skippedCount=0;
@@ -306,8 +308,16 @@ namespace HEICConverterWizard
 					else
 						isConverting=false;
 					
-					if(conversionThread!=null)
+					//Yes keeps the thread paused until the resume button is clicked
+					if(result_2==DialogResult.Yes)
+						previewButton.Text="Resume";
+					else if(conversionThread!=null)
 						conversionThread.Resume();
+				}
+				else if(previewButton.Text=="Resume")
+				{
+					previewButton.Text="Suspend";
+					conversionThread.Resume();
 				}
 				else
 				{
@@ -396,8 +406,16 @@ namespace HEICConverterWizard
 					else
 						isConverting=false;
 					
-					if(conversionThread!=null)
+					//Yes keeps the thread paused until the resume button is clicked
+					if(result_2==DialogResult.Yes)
+						exportSelectedButton.Text="Resume";
+					else if(conversionThread!=null)
 						conversionThread.Resume();
+				}
+				else if(exportSelectedButton.Text=="Resume")
+				{
+					exportSelectedButton.Text="Suspend";
+					conversionThread.Resume();
 				}
 				else
 				{
@@ -515,9 +533,21 @@ namespace HEICConverterWizard
 			
 			ListView[] lists={TotalLinksList,ErrorLinksList,PrimaryLinksList,SecondaryLinksList,TertiaryLinksList};
 			TabPage[] pages={mboxTabPage,diagnosticsTabPage,logTabPage,emailTabPage,contactTabPage};
+			ListViewItem[][] rows=new ListViewItem[lists.Length][];
+			string error=null;
 			
 			try
 			{
+				//The rows are read on the UI thread, where the check and the sorting change the lists
+				Invoke(new MethodInvoker(delegate
+				{
+					for(int k=0;k<lists.Length;k++)
+					{
+						rows[k]=new ListViewItem[lists[k].Items.Count];
+						lists[k].Items.CopyTo(rows[k],0);
+					}
+				}));
+				
 				for(int k=0;k<lists.Length && isConverting && !IsStopped;k++)
 				{
 					string O_I_L=strSourceDirectory+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+pages[k].Name+".csv";
@@ -529,7 +559,7 @@ namespace HEICConverterWizard
 					char q='\"';
 					char cm=',';
 					
-					foreach(ListViewItem item in lists[k].Items)
+					foreach(ListViewItem item in rows[k])
 					{
 						if(!isConverting || IsStopped) break;
 						
@@ -547,10 +577,13 @@ namespace HEICConverterWizard
 					File.WriteAllText(O_I_L,l_l.ToString());
 				}
 			}
-			catch
+			catch(Exception Ex)
 			{
+				error=Ex.Message;
 			}
 			
+			if(IsDisposed)
+				return;
 			Invoke(new MethodInvoker(delegate
 			{
 				previewButton.Text="Save All Rows\u2026";
@@ -558,7 +591,7 @@ namespace HEICConverterWizard
 				previewButton.Enabled=true;
 				exportSelectedButton.Enabled=true;
 				
-				string _sm_="Success!";
+				string _sm_=error??"Success!";
 				_sm_+="\n\n"+selectedCount+" Rows\r\nhave been Saved to:\n"+strSourceDirectory;
 				TopMostMessageBox.Show(_sm_,exportFileName);
 			}));

@@ -275,6 +275,16 @@ namespace HEICConverterWizard
 
                     }
                     num2++;
+                    //The checks still running may add links: wait for them before the loop tests the count
+                    if (num2 == LinkUrls.Count)
+                    {
+                        try
+                        {
+                            if (thread != null && thread.IsAlive) thread.Join();
+                            if (thread2 != null && thread2.IsAlive) thread2.Join();
+                        }
+                        catch { }
+                    }
                 }
                 //Fail safe
                 try
