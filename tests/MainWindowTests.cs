@@ -167,7 +167,7 @@ public class MainWindowTests : IDisposable
     {
         Ui.Answer(Ui.Ok);
         Ui.Click(window, "startButton");
-        Assert.Null(typeof(MainWindow).GetField("mboxParseThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window));
+        Assert.Null(Ui.ThreadIn(window, "mboxParseThread"));
 
         Ui.Find<TextBox>(window, "sourcePathTextBox").Text = "http://localhost:" + Ui.FreePort() + "/";
         Ui.Click(window, "startButton");
@@ -241,7 +241,7 @@ public class MainWindowTests : IDisposable
                 Ui.Click(window, button);
                 Assert.Equal("Suspend", Ui.Find<Button>(window, button).Text);
                 // Paused with Yes while it waits for the rows: nothing is saved until Resume.
-                Thread thread = (Thread)typeof(MainWindow).GetField("conversionThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+                Thread thread = Ui.ThreadIn(window, "conversionThread");
                 while ((thread.ThreadState & ThreadState.WaitSleepJoin) == 0)
                     Thread.Sleep(10);
                 Ui.Answer(Ui.Press("Yes"));

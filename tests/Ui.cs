@@ -62,10 +62,16 @@ static class Ui
         timer.Start();
     }
 
+    // The thread that the window's named field holds.
+    public static Thread ThreadIn(Form window, string field)
+    {
+        return (Thread)window.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+    }
+
     // Pumps the window's messages until the thread that the named field holds has ended.
     public static void WaitForThread(Form window, string field)
     {
-        Thread thread = (Thread)window.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+        Thread thread = ThreadIn(window, field);
         WaitUntil(() => !thread.IsAlive);
     }
 
