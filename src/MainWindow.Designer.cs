@@ -26,44 +26,44 @@ namespace HEICConverterWizard
         {
             this.components = new System.ComponentModel.Container();
             this.mainTabControl = new TabControl();
-            this.convertTabPage = new TabPage();
+            this.startTabPage = new TabPage();
             this.instructionsTextBox = new RichTextBox();
-            this.sourcePathTextBox = new TextBox();
+            this.addressTextBox = new TextBox();
             this.startButton = new Button();
-            this.removeFilesButton = new Button();
+            this.suspendButton = new Button();
             this.directoryTextBox = new TextBox();
             this.browseSourceButton = new Button();
             this.addFilesButton = new Button();
-            this.optionsGroupBox = new GroupBox();
+            this.scanGroupBox = new GroupBox();
             this.cancelButton = new Button();
             this.fileTree = new TreeView();
-            this.optionsHintLabel = new Label();
-            this.mboxOpenFileDialog = new OpenFileDialog();
+            this.statusTextLabel = new Label();
+            this.heicOpenFileDialog = new OpenFileDialog();
             this.summaryTabPage = new TabPage();
             this.ResultsChart = new Chart();
-            this.sizeLabel = new Label();
-            this.dateRangeLabel = new Label();
-            this.chartNoteLabel = new Label();
-            this.diagnosticsHintLabel = new Label();
-            this.chartTitleLabel = new Label();
-            this.attachmentTitleLabel = new Label();
-            this.attachmentFilterLabel = new Label();
-            this.previewButton = new Button();
-            this.exportSelectedButton = new Button();
+            this.possibleErrorsLabel = new Label();
+            this.summaryTotalLabel = new Label();
+            this.summaryExternalLabel = new Label();
+            this.summaryErrorLabel = new Label();
+            this.summaryInternalLabel = new Label();
+            this.summaryOkLabel = new Label();
+            this.summaryRedirectLabel = new Label();
+            this.saveAllRowsButton = new Button();
+            this.saveAllLinksButton = new Button();
             this.stopButton = new Button();
             this.pauseButton = new Button();
-            this.mboxTabPage = new TabPage();
-            this.mboxTitleLabel = new Label();
-            this.TotalLinksList = new ObjectListView();
+            this.externalLinksTabPage = new TabPage();
+            this.ExternalCountLabel = new Label();
+            this.ExternalLinksList = new ObjectListView();
             this.emailSubjectColumn = new OLVColumn();
             this.emailFromColumn = new OLVColumn();
             this.emailDateColumn = new OLVColumn();
             this.emailSizeColumn = new OLVColumn();
             this.emailToColumn = new OLVColumn();
             this.emailAttachmentColumn = new OLVColumn();
-            this.exportAllButton = new Button();
-            this.diagnosticsTabPage = new TabPage();
-            this.diagnosticsLabel = new Label();
+            this.saveExternalLinksButton = new Button();
+            this.errorLinksTabPage = new TabPage();
+            this.ErrorCountLabel = new Label();
             this.ErrorLinksList = new ObjectListView();
             this.diagnosticsIdColumn = new OLVColumn();
             this.diagnosticsStatusColumn = new OLVColumn();
@@ -72,37 +72,37 @@ namespace HEICConverterWizard
             this.diagnosticsIconColumn = new OLVColumn();
             this.diagnosticsCountColumn = new OLVColumn();
             this.diagnosticsTimeColumn = new OLVColumn();
-            this.diagnosticsSaveButton = new Button();
-            this.logTabPage = new TabPage();
-            this.PrimaryCountLabel = new Label();
-            this.PrimaryLinksList = new ObjectListView();
+            this.saveErrorLinksButton = new Button();
+            this.internalLinksTabPage = new TabPage();
+            this.InternalCountLabel = new Label();
+            this.InternalLinksList = new ObjectListView();
             this.logTimeColumn = new OLVColumn();
             this.logLevelColumn = new OLVColumn();
             this.logMessageColumn = new OLVColumn();
             this.logSourceColumn = new OLVColumn();
             this.mboxNameColumn = new OLVColumn();
-            this.openFolderButton = new Button();
-            this.emailTabPage = new TabPage();
-            this.SecondaryCountLabel = new Label();
-            this.SecondaryLinksList = new ObjectListView();
+            this.saveInternalLinksButton = new Button();
+            this.okLinksTabPage = new TabPage();
+            this.OkCountLabel = new Label();
+            this.OkLinksList = new ObjectListView();
             this.contactNameColumn = new OLVColumn();
             this.contactEmailColumn = new OLVColumn();
             this.contactCountColumn = new OLVColumn();
             this.optionsNameColumn = new OLVColumn();
             this.optionsValueColumn = new OLVColumn();
-            this.deleteSelectedButton = new Button();
-            this.contactTabPage = new TabPage();
-            this.TertiaryCountLabel = new Label();
-            this.TertiaryLinksList = new ObjectListView();
+            this.saveOkLinksButton = new Button();
+            this.redirectLinksTabPage = new TabPage();
+            this.RedirectCountLabel = new Label();
+            this.RedirectLinksList = new ObjectListView();
             this.attachmentNameColumn = new OLVColumn();
             this.attachmentTypeColumn = new OLVColumn();
             this.attachmentPathColumn = new OLVColumn();
             this.attachmentSizeColumn = new OLVColumn();
             this.mboxSizeColumn = new OLVColumn();
-            this.refreshListButton = new Button();
+            this.saveRedirectLinksButton = new Button();
             this.listContextMenu = new ContextMenuStrip(this.components);
-            this.exportMenuItem = new ToolStripMenuItem();
-            this.copyMenuItem = new ToolStripMenuItem();
+            this.saveRowsMenuItem = new ToolStripMenuItem();
+            this.saveLinksMenuItem = new ToolStripMenuItem();
             this.StatusImages = new ImageList(this.components);
             this.conversionWorker = new System.ComponentModel.BackgroundWorker();
             this.mainTabControl.SuspendLayout();
@@ -110,30 +110,30 @@ namespace HEICConverterWizard
             // 
             // mainTabControl
             // 
-            this.mainTabControl.Controls.Add(this.convertTabPage);
+            this.mainTabControl.Controls.Add(this.startTabPage);
             this.mainTabControl.Controls.Add(this.summaryTabPage);
-            this.mainTabControl.Controls.Add(this.mboxTabPage);
-            this.mainTabControl.Controls.Add(this.diagnosticsTabPage);
-            this.mainTabControl.Controls.Add(this.logTabPage);
-            this.mainTabControl.Controls.Add(this.emailTabPage);
-            this.mainTabControl.Controls.Add(this.contactTabPage);
+            this.mainTabControl.Controls.Add(this.externalLinksTabPage);
+            this.mainTabControl.Controls.Add(this.errorLinksTabPage);
+            this.mainTabControl.Controls.Add(this.internalLinksTabPage);
+            this.mainTabControl.Controls.Add(this.okLinksTabPage);
+            this.mainTabControl.Controls.Add(this.redirectLinksTabPage);
             this.mainTabControl.Dock = DockStyle.Fill;
             this.mainTabControl.Name = "mainTabControl";
             // 
-            // convertTabPage
+            // startTabPage
             // 
-            this.convertTabPage.Controls.Add(this.instructionsTextBox);
-            this.convertTabPage.Controls.Add(this.sourcePathTextBox);
-            this.convertTabPage.Controls.Add(this.startButton);
-            this.convertTabPage.Controls.Add(this.removeFilesButton);
-            this.convertTabPage.Controls.Add(this.directoryTextBox);
-            this.convertTabPage.Controls.Add(this.browseSourceButton);
-            this.convertTabPage.Controls.Add(this.addFilesButton);
-            this.convertTabPage.Controls.Add(this.optionsGroupBox);
-            this.convertTabPage.Controls.Add(this.fileTree);
-            this.convertTabPage.Controls.Add(this.optionsHintLabel);
-            this.convertTabPage.Name = "convertTabPage";
-            this.convertTabPage.Text = "Start";
+            this.startTabPage.Controls.Add(this.instructionsTextBox);
+            this.startTabPage.Controls.Add(this.addressTextBox);
+            this.startTabPage.Controls.Add(this.startButton);
+            this.startTabPage.Controls.Add(this.suspendButton);
+            this.startTabPage.Controls.Add(this.directoryTextBox);
+            this.startTabPage.Controls.Add(this.browseSourceButton);
+            this.startTabPage.Controls.Add(this.addFilesButton);
+            this.startTabPage.Controls.Add(this.scanGroupBox);
+            this.startTabPage.Controls.Add(this.fileTree);
+            this.startTabPage.Controls.Add(this.statusTextLabel);
+            this.startTabPage.Name = "startTabPage";
+            this.startTabPage.Text = "Start";
             // 
             // instructionsTextBox
             // 
@@ -142,11 +142,11 @@ namespace HEICConverterWizard
             this.instructionsTextBox.ReadOnly = true;
             this.instructionsTextBox.Size = new Size(860, 110);
             // 
-            // sourcePathTextBox
+            // addressTextBox
             // 
-            this.sourcePathTextBox.Location = new Point(8, 128);
-            this.sourcePathTextBox.Name = "sourcePathTextBox";
-            this.sourcePathTextBox.Size = new Size(560, 20);
+            this.addressTextBox.Location = new Point(8, 128);
+            this.addressTextBox.Name = "addressTextBox";
+            this.addressTextBox.Size = new Size(560, 20);
             // 
             // startButton
             // 
@@ -156,13 +156,13 @@ namespace HEICConverterWizard
             this.startButton.Text = "Check Links";
             this.startButton.Click += new System.EventHandler(this.StartLinkCheck);
             // 
-            // removeFilesButton
+            // suspendButton
             // 
-            this.removeFilesButton.Location = new Point(724, 126);
-            this.removeFilesButton.Name = "removeFilesButton";
-            this.removeFilesButton.Size = new Size(140, 24);
-            this.removeFilesButton.Text = "Suspend";
-            this.removeFilesButton.Click += new System.EventHandler(this.ConfirmAndDisableFirstGroup);
+            this.suspendButton.Location = new Point(724, 126);
+            this.suspendButton.Name = "suspendButton";
+            this.suspendButton.Size = new Size(140, 24);
+            this.suspendButton.Text = "Suspend";
+            this.suspendButton.Click += new System.EventHandler(this.ConfirmAndDisableFirstGroup);
             // 
             // directoryTextBox
             // 
@@ -186,14 +186,14 @@ namespace HEICConverterWizard
             this.addFilesButton.Text = "Add Files…";
             this.addFilesButton.Click += new System.EventHandler(this.AddSourceFiles);
             // 
-            // optionsGroupBox
+            // scanGroupBox
             // 
-            this.optionsGroupBox.Controls.Add(this.cancelButton);
-            this.optionsGroupBox.Location = new Point(8, 190);
-            this.optionsGroupBox.Name = "optionsGroupBox";
-            this.optionsGroupBox.Size = new Size(860, 50);
-            this.optionsGroupBox.Text = "Scanning";
-            this.optionsGroupBox.Visible = false;
+            this.scanGroupBox.Controls.Add(this.cancelButton);
+            this.scanGroupBox.Location = new Point(8, 190);
+            this.scanGroupBox.Name = "scanGroupBox";
+            this.scanGroupBox.Size = new Size(860, 50);
+            this.scanGroupBox.Text = "Scanning";
+            this.scanGroupBox.Visible = false;
             // 
             // cancelButton
             // 
@@ -209,29 +209,29 @@ namespace HEICConverterWizard
             this.fileTree.Name = "fileTree";
             this.fileTree.Size = new Size(860, 250);
             // 
-            // optionsHintLabel
+            // statusTextLabel
             // 
-            this.optionsHintLabel.Location = new Point(8, 504);
-            this.optionsHintLabel.Name = "optionsHintLabel";
-            this.optionsHintLabel.Size = new Size(860, 20);
+            this.statusTextLabel.Location = new Point(8, 504);
+            this.statusTextLabel.Name = "statusTextLabel";
+            this.statusTextLabel.Size = new Size(860, 20);
             // 
-            // mboxOpenFileDialog
+            // heicOpenFileDialog
             // 
-            this.mboxOpenFileDialog.Filter = "HEIC files (*.heic)|*.heic";
-            this.mboxOpenFileDialog.Multiselect = true;
+            this.heicOpenFileDialog.Filter = "HEIC files (*.heic)|*.heic";
+            this.heicOpenFileDialog.Multiselect = true;
             // 
             // summaryTabPage
             // 
             this.summaryTabPage.Controls.Add(this.ResultsChart);
-            this.summaryTabPage.Controls.Add(this.sizeLabel);
-            this.summaryTabPage.Controls.Add(this.dateRangeLabel);
-            this.summaryTabPage.Controls.Add(this.chartNoteLabel);
-            this.summaryTabPage.Controls.Add(this.diagnosticsHintLabel);
-            this.summaryTabPage.Controls.Add(this.chartTitleLabel);
-            this.summaryTabPage.Controls.Add(this.attachmentTitleLabel);
-            this.summaryTabPage.Controls.Add(this.attachmentFilterLabel);
-            this.summaryTabPage.Controls.Add(this.previewButton);
-            this.summaryTabPage.Controls.Add(this.exportSelectedButton);
+            this.summaryTabPage.Controls.Add(this.possibleErrorsLabel);
+            this.summaryTabPage.Controls.Add(this.summaryTotalLabel);
+            this.summaryTabPage.Controls.Add(this.summaryExternalLabel);
+            this.summaryTabPage.Controls.Add(this.summaryErrorLabel);
+            this.summaryTabPage.Controls.Add(this.summaryInternalLabel);
+            this.summaryTabPage.Controls.Add(this.summaryOkLabel);
+            this.summaryTabPage.Controls.Add(this.summaryRedirectLabel);
+            this.summaryTabPage.Controls.Add(this.saveAllRowsButton);
+            this.summaryTabPage.Controls.Add(this.saveAllLinksButton);
             this.summaryTabPage.Controls.Add(this.stopButton);
             this.summaryTabPage.Controls.Add(this.pauseButton);
             this.summaryTabPage.Name = "summaryTabPage";
@@ -244,63 +244,63 @@ namespace HEICConverterWizard
             this.ResultsChart.Series.Add("統計項目");
             this.ResultsChart.Size = new Size(560, 400);
             // 
-            // sizeLabel
+            // possibleErrorsLabel
             // 
-            this.sizeLabel.Location = new Point(580, 16);
-            this.sizeLabel.Name = "sizeLabel";
-            this.sizeLabel.Size = new Size(280, 20);
+            this.possibleErrorsLabel.Location = new Point(580, 16);
+            this.possibleErrorsLabel.Name = "possibleErrorsLabel";
+            this.possibleErrorsLabel.Size = new Size(280, 20);
             // 
-            // dateRangeLabel
+            // summaryTotalLabel
             // 
-            this.dateRangeLabel.Location = new Point(580, 44);
-            this.dateRangeLabel.Name = "dateRangeLabel";
-            this.dateRangeLabel.Size = new Size(280, 20);
+            this.summaryTotalLabel.Location = new Point(580, 44);
+            this.summaryTotalLabel.Name = "summaryTotalLabel";
+            this.summaryTotalLabel.Size = new Size(280, 20);
             // 
-            // chartNoteLabel
+            // summaryExternalLabel
             // 
-            this.chartNoteLabel.Location = new Point(580, 72);
-            this.chartNoteLabel.Name = "chartNoteLabel";
-            this.chartNoteLabel.Size = new Size(280, 20);
+            this.summaryExternalLabel.Location = new Point(580, 72);
+            this.summaryExternalLabel.Name = "summaryExternalLabel";
+            this.summaryExternalLabel.Size = new Size(280, 20);
             // 
-            // diagnosticsHintLabel
+            // summaryErrorLabel
             // 
-            this.diagnosticsHintLabel.Location = new Point(580, 100);
-            this.diagnosticsHintLabel.Name = "diagnosticsHintLabel";
-            this.diagnosticsHintLabel.Size = new Size(280, 20);
+            this.summaryErrorLabel.Location = new Point(580, 100);
+            this.summaryErrorLabel.Name = "summaryErrorLabel";
+            this.summaryErrorLabel.Size = new Size(280, 20);
             // 
-            // chartTitleLabel
+            // summaryInternalLabel
             // 
-            this.chartTitleLabel.Location = new Point(580, 128);
-            this.chartTitleLabel.Name = "chartTitleLabel";
-            this.chartTitleLabel.Size = new Size(280, 20);
+            this.summaryInternalLabel.Location = new Point(580, 128);
+            this.summaryInternalLabel.Name = "summaryInternalLabel";
+            this.summaryInternalLabel.Size = new Size(280, 20);
             // 
-            // attachmentTitleLabel
+            // summaryOkLabel
             // 
-            this.attachmentTitleLabel.Location = new Point(580, 156);
-            this.attachmentTitleLabel.Name = "attachmentTitleLabel";
-            this.attachmentTitleLabel.Size = new Size(280, 20);
+            this.summaryOkLabel.Location = new Point(580, 156);
+            this.summaryOkLabel.Name = "summaryOkLabel";
+            this.summaryOkLabel.Size = new Size(280, 20);
             // 
-            // attachmentFilterLabel
+            // summaryRedirectLabel
             // 
-            this.attachmentFilterLabel.Location = new Point(580, 184);
-            this.attachmentFilterLabel.Name = "attachmentFilterLabel";
-            this.attachmentFilterLabel.Size = new Size(280, 20);
+            this.summaryRedirectLabel.Location = new Point(580, 184);
+            this.summaryRedirectLabel.Name = "summaryRedirectLabel";
+            this.summaryRedirectLabel.Size = new Size(280, 20);
             // 
-            // previewButton
+            // saveAllRowsButton
             // 
-            this.previewButton.Location = new Point(8, 420);
-            this.previewButton.Name = "previewButton";
-            this.previewButton.Size = new Size(150, 28);
-            this.previewButton.Text = "Save All Rows…";
-            this.previewButton.Click += new System.EventHandler(this.StartOrPauseProcessing);
+            this.saveAllRowsButton.Location = new Point(8, 420);
+            this.saveAllRowsButton.Name = "saveAllRowsButton";
+            this.saveAllRowsButton.Size = new Size(150, 28);
+            this.saveAllRowsButton.Text = "Save All Rows…";
+            this.saveAllRowsButton.Click += new System.EventHandler(this.StartOrPauseProcessing);
             // 
-            // exportSelectedButton
+            // saveAllLinksButton
             // 
-            this.exportSelectedButton.Location = new Point(166, 420);
-            this.exportSelectedButton.Name = "exportSelectedButton";
-            this.exportSelectedButton.Size = new Size(150, 28);
-            this.exportSelectedButton.Text = "Save All Links…";
-            this.exportSelectedButton.Click += new System.EventHandler(this.StartOrPauseSecondaryProcessing);
+            this.saveAllLinksButton.Location = new Point(166, 420);
+            this.saveAllLinksButton.Name = "saveAllLinksButton";
+            this.saveAllLinksButton.Size = new Size(150, 28);
+            this.saveAllLinksButton.Text = "Save All Links…";
+            this.saveAllLinksButton.Click += new System.EventHandler(this.StartOrPauseSecondaryProcessing);
             // 
             // stopButton
             // 
@@ -318,25 +318,25 @@ namespace HEICConverterWizard
             this.pauseButton.Text = "Pause";
             this.pauseButton.Click += new System.EventHandler(this.ConfirmAndDisableThirdGroup);
             // 
-            // mboxTabPage
+            // externalLinksTabPage
             // 
-            this.mboxTabPage.Controls.Add(this.TotalLinksList);
-            this.mboxTabPage.Controls.Add(this.mboxTitleLabel);
-            this.mboxTabPage.Controls.Add(this.exportAllButton);
-            this.mboxTabPage.Name = "Agricultural-Resources";
-            this.mboxTabPage.Text = "External Links";
+            this.externalLinksTabPage.Controls.Add(this.ExternalLinksList);
+            this.externalLinksTabPage.Controls.Add(this.ExternalCountLabel);
+            this.externalLinksTabPage.Controls.Add(this.saveExternalLinksButton);
+            this.externalLinksTabPage.Name = "Agricultural-Resources";
+            this.externalLinksTabPage.Text = "External Links";
             // 
-            // mboxTitleLabel
+            // ExternalCountLabel
             // 
-            this.mboxTitleLabel.Dock = DockStyle.Top;
-            this.mboxTitleLabel.Name = "mboxTitleLabel";
-            this.mboxTitleLabel.Text = "0 Links";
+            this.ExternalCountLabel.Dock = DockStyle.Top;
+            this.ExternalCountLabel.Name = "ExternalCountLabel";
+            this.ExternalCountLabel.Text = "0 Links";
             // 
-            // TotalLinksList
+            // ExternalLinksList
             // 
-            this.TotalLinksList.Columns.AddRange(new ColumnHeader[] { this.emailSubjectColumn, this.emailFromColumn, this.emailDateColumn, this.emailSizeColumn, this.emailToColumn, this.emailAttachmentColumn });
-            this.TotalLinksList.Dock = DockStyle.Fill;
-            this.TotalLinksList.Name = "TotalLinksList";
+            this.ExternalLinksList.Columns.AddRange(new ColumnHeader[] { this.emailSubjectColumn, this.emailFromColumn, this.emailDateColumn, this.emailSizeColumn, this.emailToColumn, this.emailAttachmentColumn });
+            this.ExternalLinksList.Dock = DockStyle.Fill;
+            this.ExternalLinksList.Name = "ExternalLinksList";
             this.emailSubjectColumn.AspectName = this.emailSubjectColumn.Text = "No";
             this.emailFromColumn.AspectName = this.emailFromColumn.Text = "Status_Code";
             this.emailDateColumn.AspectName = this.emailDateColumn.Text = "Link";
@@ -346,26 +346,26 @@ namespace HEICConverterWizard
             this.emailToColumn.AspectName = this.emailToColumn.Text = "NoFollow_Link";
             this.emailAttachmentColumn.AspectName = this.emailAttachmentColumn.Text = "Indexable";
             // 
-            // exportAllButton
+            // saveExternalLinksButton
             // 
-            this.exportAllButton.Dock = DockStyle.Bottom;
-            this.exportAllButton.Name = "exportAllButton";
-            this.exportAllButton.Text = "Save Selected…";
-            this.exportAllButton.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
+            this.saveExternalLinksButton.Dock = DockStyle.Bottom;
+            this.saveExternalLinksButton.Name = "saveExternalLinksButton";
+            this.saveExternalLinksButton.Text = "Save Selected…";
+            this.saveExternalLinksButton.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
             // 
-            // diagnosticsTabPage
+            // errorLinksTabPage
             // 
-            this.diagnosticsTabPage.Controls.Add(this.ErrorLinksList);
-            this.diagnosticsTabPage.Controls.Add(this.diagnosticsLabel);
-            this.diagnosticsTabPage.Controls.Add(this.diagnosticsSaveButton);
-            this.diagnosticsTabPage.Name = "Wind-Turbine-Simulator";
-            this.diagnosticsTabPage.Text = "Broken Links";
+            this.errorLinksTabPage.Controls.Add(this.ErrorLinksList);
+            this.errorLinksTabPage.Controls.Add(this.ErrorCountLabel);
+            this.errorLinksTabPage.Controls.Add(this.saveErrorLinksButton);
+            this.errorLinksTabPage.Name = "Wind-Turbine-Simulator";
+            this.errorLinksTabPage.Text = "Broken Links";
             // 
-            // diagnosticsLabel
+            // ErrorCountLabel
             // 
-            this.diagnosticsLabel.Dock = DockStyle.Top;
-            this.diagnosticsLabel.Name = "diagnosticsLabel";
-            this.diagnosticsLabel.Text = "0 Links";
+            this.ErrorCountLabel.Dock = DockStyle.Top;
+            this.ErrorCountLabel.Name = "ErrorCountLabel";
+            this.ErrorCountLabel.Text = "0 Links";
             // 
             // ErrorLinksList
             // 
@@ -382,32 +382,32 @@ namespace HEICConverterWizard
             this.diagnosticsCountColumn.AspectName = this.diagnosticsCountColumn.Text = "Indexable";
             this.diagnosticsTimeColumn.AspectName = this.diagnosticsTimeColumn.Text = "Target";
             // 
-            // diagnosticsSaveButton
+            // saveErrorLinksButton
             // 
-            this.diagnosticsSaveButton.Dock = DockStyle.Bottom;
-            this.diagnosticsSaveButton.Name = "diagnosticsSaveButton";
-            this.diagnosticsSaveButton.Text = "Save Selected…";
-            this.diagnosticsSaveButton.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
+            this.saveErrorLinksButton.Dock = DockStyle.Bottom;
+            this.saveErrorLinksButton.Name = "saveErrorLinksButton";
+            this.saveErrorLinksButton.Text = "Save Selected…";
+            this.saveErrorLinksButton.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
             // 
-            // logTabPage
+            // internalLinksTabPage
             // 
-            this.logTabPage.Controls.Add(this.PrimaryLinksList);
-            this.logTabPage.Controls.Add(this.PrimaryCountLabel);
-            this.logTabPage.Controls.Add(this.openFolderButton);
-            this.logTabPage.Name = "CPSC-Consumer-Indexer";
-            this.logTabPage.Text = "Internal Links";
+            this.internalLinksTabPage.Controls.Add(this.InternalLinksList);
+            this.internalLinksTabPage.Controls.Add(this.InternalCountLabel);
+            this.internalLinksTabPage.Controls.Add(this.saveInternalLinksButton);
+            this.internalLinksTabPage.Name = "CPSC-Consumer-Indexer";
+            this.internalLinksTabPage.Text = "Internal Links";
             // 
-            // PrimaryCountLabel
+            // InternalCountLabel
             // 
-            this.PrimaryCountLabel.Dock = DockStyle.Top;
-            this.PrimaryCountLabel.Name = "PrimaryCountLabel";
-            this.PrimaryCountLabel.Text = "0 INTERNAL LINKS";
+            this.InternalCountLabel.Dock = DockStyle.Top;
+            this.InternalCountLabel.Name = "InternalCountLabel";
+            this.InternalCountLabel.Text = "0 INTERNAL LINKS";
             // 
-            // PrimaryLinksList
+            // InternalLinksList
             // 
-            this.PrimaryLinksList.Columns.AddRange(new ColumnHeader[] { this.logTimeColumn, this.logLevelColumn, this.logMessageColumn, this.logSourceColumn, this.mboxNameColumn });
-            this.PrimaryLinksList.Dock = DockStyle.Fill;
-            this.PrimaryLinksList.Name = "PrimaryLinksList";
+            this.InternalLinksList.Columns.AddRange(new ColumnHeader[] { this.logTimeColumn, this.logLevelColumn, this.logMessageColumn, this.logSourceColumn, this.mboxNameColumn });
+            this.InternalLinksList.Dock = DockStyle.Fill;
+            this.InternalLinksList.Name = "InternalLinksList";
             this.logTimeColumn.AspectName = this.logTimeColumn.Text = "No";
             this.logLevelColumn.AspectName = this.logLevelColumn.Text = "Status_Code";
             this.logMessageColumn.AspectName = this.logMessageColumn.Text = "Link";
@@ -416,32 +416,32 @@ namespace HEICConverterWizard
             this.logSourceColumn.Width = 300;
             this.mboxNameColumn.AspectName = this.mboxNameColumn.Text = "NoFollow_Link";
             // 
-            // openFolderButton
+            // saveInternalLinksButton
             // 
-            this.openFolderButton.Dock = DockStyle.Bottom;
-            this.openFolderButton.Name = "openFolderButton";
-            this.openFolderButton.Text = "Save Selected…";
-            this.openFolderButton.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
+            this.saveInternalLinksButton.Dock = DockStyle.Bottom;
+            this.saveInternalLinksButton.Name = "saveInternalLinksButton";
+            this.saveInternalLinksButton.Text = "Save Selected…";
+            this.saveInternalLinksButton.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
             // 
-            // emailTabPage
+            // okLinksTabPage
             // 
-            this.emailTabPage.Controls.Add(this.SecondaryLinksList);
-            this.emailTabPage.Controls.Add(this.SecondaryCountLabel);
-            this.emailTabPage.Controls.Add(this.deleteSelectedButton);
-            this.emailTabPage.Name = StringTable.GetString(7456);
-            this.emailTabPage.Text = "OK Links";
+            this.okLinksTabPage.Controls.Add(this.OkLinksList);
+            this.okLinksTabPage.Controls.Add(this.OkCountLabel);
+            this.okLinksTabPage.Controls.Add(this.saveOkLinksButton);
+            this.okLinksTabPage.Name = StringTable.GetString(7456);
+            this.okLinksTabPage.Text = "OK Links";
             // 
-            // SecondaryCountLabel
+            // OkCountLabel
             // 
-            this.SecondaryCountLabel.Dock = DockStyle.Top;
-            this.SecondaryCountLabel.Name = "SecondaryCountLabel";
-            this.SecondaryCountLabel.Text = "0 Links";
+            this.OkCountLabel.Dock = DockStyle.Top;
+            this.OkCountLabel.Name = "OkCountLabel";
+            this.OkCountLabel.Text = "0 Links";
             // 
-            // SecondaryLinksList
+            // OkLinksList
             // 
-            this.SecondaryLinksList.Columns.AddRange(new ColumnHeader[] { this.contactNameColumn, this.contactEmailColumn, this.contactCountColumn, this.optionsNameColumn, this.optionsValueColumn });
-            this.SecondaryLinksList.Dock = DockStyle.Fill;
-            this.SecondaryLinksList.Name = "SecondaryLinksList";
+            this.OkLinksList.Columns.AddRange(new ColumnHeader[] { this.contactNameColumn, this.contactEmailColumn, this.contactCountColumn, this.optionsNameColumn, this.optionsValueColumn });
+            this.OkLinksList.Dock = DockStyle.Fill;
+            this.OkLinksList.Name = "OkLinksList";
             this.contactNameColumn.AspectName = this.contactNameColumn.Text = "No";
             this.contactEmailColumn.AspectName = this.contactEmailColumn.Text = "Status_Code";
             this.contactCountColumn.AspectName = this.contactCountColumn.Text = "Link";
@@ -450,33 +450,33 @@ namespace HEICConverterWizard
             this.optionsNameColumn.Width = 300;
             this.optionsValueColumn.AspectName = this.optionsValueColumn.Text = "NoFollow_Link";
             // 
-            // deleteSelectedButton
+            // saveOkLinksButton
             // 
-            this.deleteSelectedButton.Dock = DockStyle.Bottom;
-            this.deleteSelectedButton.Name = "deleteSelectedButton";
-            this.deleteSelectedButton.Text = "Save Selected…";
-            this.deleteSelectedButton.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
+            this.saveOkLinksButton.Dock = DockStyle.Bottom;
+            this.saveOkLinksButton.Name = "saveOkLinksButton";
+            this.saveOkLinksButton.Text = "Save Selected…";
+            this.saveOkLinksButton.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
             // 
-            // contactTabPage
+            // redirectLinksTabPage
             // 
-            this.contactTabPage.Controls.Add(this.TertiaryLinksList);
-            this.contactTabPage.Controls.Add(this.TertiaryCountLabel);
-            this.contactTabPage.Controls.Add(this.refreshListButton);
-            this.contactTabPage.Name = "Redirects";
-            this.contactTabPage.Text = "Redirects";
+            this.redirectLinksTabPage.Controls.Add(this.RedirectLinksList);
+            this.redirectLinksTabPage.Controls.Add(this.RedirectCountLabel);
+            this.redirectLinksTabPage.Controls.Add(this.saveRedirectLinksButton);
+            this.redirectLinksTabPage.Name = "Redirects";
+            this.redirectLinksTabPage.Text = "Redirects";
             // 
-            // TertiaryCountLabel
+            // RedirectCountLabel
             // 
-            this.TertiaryCountLabel.Dock = DockStyle.Top;
-            this.TertiaryCountLabel.Name = "TertiaryCountLabel";
-            this.TertiaryCountLabel.Text = "0 Links";
+            this.RedirectCountLabel.Dock = DockStyle.Top;
+            this.RedirectCountLabel.Name = "RedirectCountLabel";
+            this.RedirectCountLabel.Text = "0 Links";
             // 
-            // TertiaryLinksList
+            // RedirectLinksList
             // 
-            this.TertiaryLinksList.Columns.AddRange(new ColumnHeader[] { this.attachmentNameColumn, this.attachmentTypeColumn, this.attachmentPathColumn, this.attachmentSizeColumn, this.mboxSizeColumn });
-            this.TertiaryLinksList.Dock = DockStyle.Fill;
-            this.TertiaryLinksList.Name = "TertiaryLinksList";
-            this.TertiaryLinksList.ColumnClick += new ColumnClickEventHandler(this.OnResultsColumnClick);
+            this.RedirectLinksList.Columns.AddRange(new ColumnHeader[] { this.attachmentNameColumn, this.attachmentTypeColumn, this.attachmentPathColumn, this.attachmentSizeColumn, this.mboxSizeColumn });
+            this.RedirectLinksList.Dock = DockStyle.Fill;
+            this.RedirectLinksList.Name = "RedirectLinksList";
+            this.RedirectLinksList.ColumnClick += new ColumnClickEventHandler(this.OnResultsColumnClick);
             this.attachmentNameColumn.AspectName = this.attachmentNameColumn.Text = "No";
             this.attachmentTypeColumn.AspectName = this.attachmentTypeColumn.Text = "Status_Code";
             this.attachmentPathColumn.AspectName = this.attachmentPathColumn.Text = "Link";
@@ -485,23 +485,23 @@ namespace HEICConverterWizard
             this.attachmentSizeColumn.Width = 300;
             this.mboxSizeColumn.AspectName = this.mboxSizeColumn.Text = "NoFollow_Link";
             // 
-            // refreshListButton
+            // saveRedirectLinksButton
             // 
-            this.refreshListButton.Dock = DockStyle.Bottom;
-            this.refreshListButton.Name = "refreshListButton";
-            this.refreshListButton.Text = "Save Selected…";
-            this.refreshListButton.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
+            this.saveRedirectLinksButton.Dock = DockStyle.Bottom;
+            this.saveRedirectLinksButton.Name = "saveRedirectLinksButton";
+            this.saveRedirectLinksButton.Text = "Save Selected…";
+            this.saveRedirectLinksButton.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
             // 
             // listContextMenu
             // 
-            this.listContextMenu.Items.AddRange(new ToolStripItem[] { this.exportMenuItem, this.copyMenuItem });
+            this.listContextMenu.Items.AddRange(new ToolStripItem[] { this.saveRowsMenuItem, this.saveLinksMenuItem });
             this.listContextMenu.Name = "listContextMenu";
-            this.exportMenuItem.Name = "exportMenuItem";
-            this.exportMenuItem.Text = "Save Selected Rows…";
-            this.exportMenuItem.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
-            this.copyMenuItem.Name = "copyMenuItem";
-            this.copyMenuItem.Text = "Save Selected Links…";
-            this.copyMenuItem.Click += new System.EventHandler(this.ExportSelectedRowsSimple);
+            this.saveRowsMenuItem.Name = "saveRowsMenuItem";
+            this.saveRowsMenuItem.Text = "Save Selected Rows…";
+            this.saveRowsMenuItem.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
+            this.saveLinksMenuItem.Name = "saveLinksMenuItem";
+            this.saveLinksMenuItem.Text = "Save Selected Links…";
+            this.saveLinksMenuItem.Click += new System.EventHandler(this.ExportSelectedRowsSimple);
             // 
             // StatusImages: seven blank placeholders for the row images
             // 

@@ -16,10 +16,10 @@ namespace HEICConverterWizard
         {
             try
             {
-                if (PrimaryLinksList.InvokeRequired == false)
+                if (InternalLinksList.InvokeRequired == false)
                 {
-                    int num = TotalLinksList.Items.Count;
-                    int num2 = PrimaryLinksList.Items.Count + 1;
+                    int num = ExternalLinksList.Items.Count;
+                    int num2 = InternalLinksList.Items.Count + 1;
                     string nf = string.Empty;
                     System.Drawing.Image nfImg = null;
 
@@ -35,7 +35,7 @@ namespace HEICConverterWizard
                         iImg = StatusImages.Images[1];
                     }
 
-                    PrimaryLinksList.AddObjects(new List<ListColumns>
+                    InternalLinksList.AddObjects(new List<ListColumns>
                     {
                         new ListColumns {
                             No = num2,
@@ -49,15 +49,15 @@ namespace HEICConverterWizard
                         }
                     });
 
-                    PrimaryCountLabel.Text = num2 + " INTERNAL LINKS";
+                    InternalCountLabel.Text = num2 + " INTERNAL LINKS";
 
                     if (statusCode.ToString().StartsWith("2"))
                     {
-                        int nolinks = SecondaryLinksList.Items.Count + 1;
+                        int nolinks = OkLinksList.Items.Count + 1;
                         nf = string.Empty;
                         if (crawler == true) nf = "HEIC";
 
-                        SecondaryLinksList.AddObjects(new List<ListColumns>
+                        OkLinksList.AddObjects(new List<ListColumns>
                         {
                             new ListColumns {
                                 No = nolinks,
@@ -71,15 +71,15 @@ namespace HEICConverterWizard
                             }
                         });
 
-                        SecondaryCountLabel.Text = SecondaryLinksList.Items.Count + " INTERNAL LINKS";
+                        OkCountLabel.Text = OkLinksList.Items.Count + " INTERNAL LINKS";
                     }
                     else if (statusCode.ToString().StartsWith("3"))
                     {
-                        int nolinks = TertiaryLinksList.Items.Count + 1;
+                        int nolinks = RedirectLinksList.Items.Count + 1;
                         nf = string.Empty;
                         if (crawler == true) nf = "HEIC";
 
-                        TertiaryLinksList.AddObjects(new List<ListColumns>
+                        RedirectLinksList.AddObjects(new List<ListColumns>
                         {
                             new ListColumns {
                                 No = nolinks,
@@ -93,14 +93,14 @@ namespace HEICConverterWizard
                             }
                         });
 
-                        TertiaryCountLabel.Text = TertiaryLinksList.Items.Count + " INTERNAL LINKS";
+                        RedirectCountLabel.Text = RedirectLinksList.Items.Count + " INTERNAL LINKS";
                     }
 
                     ResultsChart.Series["統計項目"].Points[0].Label = num.ToString();
                     ResultsChart.Series["統計項目"].Points[1].Label = ErrorLinksList.Items.Count.ToString();
                     ResultsChart.Series["統計項目"].Points[2].Label = num2.ToString();
-                    ResultsChart.Series["統計項目"].Points[3].Label = SecondaryLinksList.Items.Count.ToString();
-                    ResultsChart.Series["統計項目"].Points[4].Label = TertiaryLinksList.Items.Count.ToString();
+                    ResultsChart.Series["統計項目"].Points[3].Label = OkLinksList.Items.Count.ToString();
+                    ResultsChart.Series["統計項目"].Points[4].Label = RedirectLinksList.Items.Count.ToString();
                 }
                 else
                 {
@@ -309,20 +309,20 @@ namespace HEICConverterWizard
 
 		private void StartLinkCheck(object sender, EventArgs e)
 		{
-			if (sourcePathTextBox.Text.Trim() == string.Empty)
+			if (addressTextBox.Text.Trim() == string.Empty)
 			{
 				MessageBox.Show("Please enter the address of a website!", exportFileName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
 
-			searchText = sourcePathTextBox.Text.Trim();
+			searchText = addressTextBox.Text.Trim();
 			IsStopped = false;
 
-			TotalLinksList.Items.Clear();
+			ExternalLinksList.Items.Clear();
 			ErrorLinksList.Items.Clear();
-			PrimaryLinksList.Items.Clear();
-			SecondaryLinksList.Items.Clear();
-			TertiaryLinksList.Items.Clear();
+			InternalLinksList.Items.Clear();
+			OkLinksList.Items.Clear();
+			RedirectLinksList.Items.Clear();
 
 			LinkUrls.Clear();
 			LinkSources.Clear();

@@ -49,11 +49,11 @@ namespace HEICConverterWizard
 					
 					ListView.SelectedIndexCollection s=null;
 					
-					if(B=="Agricultural-Resources")	s=((ListView)TotalLinksList).SelectedIndices;
+					if(B=="Agricultural-Resources")	s=((ListView)ExternalLinksList).SelectedIndices;
 					else if(B=="Wind-Turbine-Simulator")	s=((ListView)ErrorLinksList).SelectedIndices;
-					else if(B=="CPSC-Consumer-Indexer")	s=((ListView)PrimaryLinksList).SelectedIndices;
-					else if(B==StringTable.GetString(7456))	s=((ListView)SecondaryLinksList).SelectedIndices;
-					else s=((ListView)TertiaryLinksList).SelectedIndices;
+					else if(B=="CPSC-Consumer-Indexer")	s=((ListView)InternalLinksList).SelectedIndices;
+					else if(B==StringTable.GetString(7456))	s=((ListView)OkLinksList).SelectedIndices;
+					else s=((ListView)RedirectLinksList).SelectedIndices;
 					
 					string l_l___="";
 					
@@ -68,11 +68,11 @@ namespace HEICConverterWizard
 						
 						ListViewItem item=null;
 
-						if(B=="Agricultural-Resources")	item=TotalLinksList.Items[i];
+						if(B=="Agricultural-Resources")	item=ExternalLinksList.Items[i];
 						else if(B=="Wind-Turbine-Simulator")	item=ErrorLinksList.Items[i];
-						else if(B=="CPSC-Consumer-Indexer")	item=PrimaryLinksList.Items[i];
-						else if(B==StringTable.GetString(7456))	item=SecondaryLinksList.Items[i];
-						else item=TertiaryLinksList.Items[i];
+						else if(B=="CPSC-Consumer-Indexer")	item=InternalLinksList.Items[i];
+						else if(B==StringTable.GetString(7456))	item=OkLinksList.Items[i];
+						else item=RedirectLinksList.Items[i];
 
 						string l1=item.Text;
 						
@@ -166,11 +166,11 @@ namespace HEICConverterWizard
 					string O_i_l=O_d+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+O_n__1+StringTable.GetString(1387)+B+".csv";
 					
 					ListView.SelectedIndexCollection s=null;
-					if(A=="Agricultural-Resources")	s=((ListView)TotalLinksList).SelectedIndices;
+					if(A=="Agricultural-Resources")	s=((ListView)ExternalLinksList).SelectedIndices;
 					else if(A=="Wind-Turbine-Simulator")	s=((ListView)ErrorLinksList).SelectedIndices;
-					else if(A=="CPSC-Consumer-Indexer")	s=((ListView)PrimaryLinksList).SelectedIndices;
-					else if(A==StringTable.GetString(7456))	s=((ListView)SecondaryLinksList).SelectedIndices;
-					else s=((ListView)TertiaryLinksList).SelectedIndices;
+					else if(A=="CPSC-Consumer-Indexer")	s=((ListView)InternalLinksList).SelectedIndices;
+					else if(A==StringTable.GetString(7456))	s=((ListView)OkLinksList).SelectedIndices;
+					else s=((ListView)RedirectLinksList).SelectedIndices;
 					string l_l___="";
 					
 					int c_1=0;
@@ -182,11 +182,11 @@ namespace HEICConverterWizard
 						int i=Convert.ToInt32(idx);
 						
 						ListViewItem item=null;
-						if(A=="Agricultural-Resources")	item=TotalLinksList.Items[i];
+						if(A=="Agricultural-Resources")	item=ExternalLinksList.Items[i];
 						else if(A=="Wind-Turbine-Simulator")	item=ErrorLinksList.Items[i];
-						else if(A=="CPSC-Consumer-Indexer")	item=PrimaryLinksList.Items[i];
-						else if(A==StringTable.GetString(7456))	item=SecondaryLinksList.Items[i];
-						else item=TertiaryLinksList.Items[i];
+						else if(A=="CPSC-Consumer-Indexer")	item=InternalLinksList.Items[i];
+						else if(A==StringTable.GetString(7456))	item=OkLinksList.Items[i];
+						else item=RedirectLinksList.Items[i];
 						
 						string l1=item.Text;
 						string l2=item.SubItems[1].Text;
@@ -244,11 +244,11 @@ namespace HEICConverterWizard
 				columnSorter.SortColumn = e.Column;
 				columnSorter.Order = SortOrder.Ascending;
 			}
-			TertiaryLinksList.Sort();
+			RedirectLinksList.Sort();
 		}
 		void ConfirmAndDisableFirstGroup(object sender, EventArgs e)
 		{
-			if(removeFilesButton.Text == "Suspend"){
+			if(suspendButton.Text == "Suspend"){
 				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
 				
 				var b=MessageBoxButtons.YesNo;
@@ -260,15 +260,15 @@ namespace HEICConverterWizard
 					
 					IsStopped=true;
 					
-					exportAllButton.Enabled=false;
+					saveExternalLinksButton.Enabled=false;
 				
-					diagnosticsSaveButton.Enabled=false;
+					saveErrorLinksButton.Enabled=false;
 				
-					openFolderButton.Enabled=false;
+					saveInternalLinksButton.Enabled=false;
 				
-					deleteSelectedButton.Enabled=false;
+					saveOkLinksButton.Enabled=false;
 				
-					refreshListButton.Enabled=false;
+					saveRedirectLinksButton.Enabled=false;
 				}
 			}
 			
@@ -291,7 +291,7 @@ namespace HEICConverterWizard
 					return;
 				}
 				
-				if(previewButton.Text=="Suspend"){
+				if(saveAllRowsButton.Text=="Suspend"){
 					
 					if(conversionThread!=null)
 						conversionThread.Suspend();
@@ -310,13 +310,13 @@ namespace HEICConverterWizard
 					
 					//Yes keeps the thread paused until the resume button is clicked
 					if(result_2==DialogResult.Yes)
-						previewButton.Text="Resume";
+						saveAllRowsButton.Text="Resume";
 					else if(conversionThread!=null)
 						conversionThread.Resume();
 				}
-				else if(previewButton.Text=="Resume")
+				else if(saveAllRowsButton.Text=="Resume")
 				{
-					previewButton.Text="Suspend";
+					saveAllRowsButton.Text="Suspend";
 					conversionThread.Resume();
 				}
 				else
@@ -333,7 +333,7 @@ namespace HEICConverterWizard
 					else
 						return;
 					
-					exportSelectedButton.Enabled=false;
+					saveAllLinksButton.Enabled=false;
 					
 					if(strSourceDirectory.Trim()!=string.Empty)
 					{
@@ -350,7 +350,7 @@ namespace HEICConverterWizard
 						conversionThread=new Thread(new ThreadStart(ShowConversionResult));
 						if(conversionThread!=null)
 						{
-							previewButton.Text="Suspend";
+							saveAllRowsButton.Text="Suspend";
 						}
 						conversionThread.Start();
 					}
@@ -389,7 +389,7 @@ namespace HEICConverterWizard
 					return;
 				}
 				
-				if(exportSelectedButton.Text=="Suspend"){
+				if(saveAllLinksButton.Text=="Suspend"){
 					
 					if(conversionThread!=null)
 						conversionThread.Suspend();
@@ -408,13 +408,13 @@ namespace HEICConverterWizard
 					
 					//Yes keeps the thread paused until the resume button is clicked
 					if(result_2==DialogResult.Yes)
-						exportSelectedButton.Text="Resume";
+						saveAllLinksButton.Text="Resume";
 					else if(conversionThread!=null)
 						conversionThread.Resume();
 				}
-				else if(exportSelectedButton.Text=="Resume")
+				else if(saveAllLinksButton.Text=="Resume")
 				{
-					exportSelectedButton.Text="Suspend";
+					saveAllLinksButton.Text="Suspend";
 					conversionThread.Resume();
 				}
 				else
@@ -431,7 +431,7 @@ namespace HEICConverterWizard
 					else
 						return;
 					
-					previewButton.Enabled=false;
+					saveAllRowsButton.Enabled=false;
 					
 					if(strSourceDirectory.Trim()!=string.Empty)
 					{
@@ -450,7 +450,7 @@ namespace HEICConverterWizard
 						
 						if(conversionThread!=null)
 						{
-							exportSelectedButton.Text="Suspend";
+							saveAllLinksButton.Text="Suspend";
 						}
 						conversionThread.Start();
 					}
@@ -475,7 +475,7 @@ namespace HEICConverterWizard
 		
 		void ConfirmAndDisableSecondGroup(object sender, EventArgs e)
 		{
-			if(removeFilesButton.Text == "Suspend"){
+			if(suspendButton.Text == "Suspend"){
 				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
 				
 				var b=MessageBoxButtons.YesNo;
@@ -487,22 +487,22 @@ namespace HEICConverterWizard
 					
 					IsStopped=true;
 					
-					exportAllButton.Enabled=false;
+					saveExternalLinksButton.Enabled=false;
 				
-					diagnosticsSaveButton.Enabled=false;
+					saveErrorLinksButton.Enabled=false;
 				
-					openFolderButton.Enabled=false;
+					saveInternalLinksButton.Enabled=false;
 				
-					deleteSelectedButton.Enabled=false;
+					saveOkLinksButton.Enabled=false;
 				
-					refreshListButton.Enabled=false;
+					saveRedirectLinksButton.Enabled=false;
 				}
 			}
 		}
 		
 		void ConfirmAndDisableThirdGroup(object sender, EventArgs e)
 		{
-			if(removeFilesButton.Text == "Suspend"){
+			if(suspendButton.Text == "Suspend"){
 				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
 				
 				var b=MessageBoxButtons.YesNo;
@@ -514,15 +514,15 @@ namespace HEICConverterWizard
 					
 					IsStopped=true;
 					
-					exportAllButton.Enabled=false;
+					saveExternalLinksButton.Enabled=false;
 				
-					diagnosticsSaveButton.Enabled=false;
+					saveErrorLinksButton.Enabled=false;
 				
-					openFolderButton.Enabled=false;
+					saveInternalLinksButton.Enabled=false;
 				
-					deleteSelectedButton.Enabled=false;
+					saveOkLinksButton.Enabled=false;
 				
-					refreshListButton.Enabled=false;
+					saveRedirectLinksButton.Enabled=false;
 				}
 			}
 		}
@@ -531,8 +531,8 @@ namespace HEICConverterWizard
 		{
 			isConverting=true;
 			
-			ListView[] lists={TotalLinksList,ErrorLinksList,PrimaryLinksList,SecondaryLinksList,TertiaryLinksList};
-			TabPage[] pages={mboxTabPage,diagnosticsTabPage,logTabPage,emailTabPage,contactTabPage};
+			ListView[] lists={ExternalLinksList,ErrorLinksList,InternalLinksList,OkLinksList,RedirectLinksList};
+			TabPage[] pages={externalLinksTabPage,errorLinksTabPage,internalLinksTabPage,okLinksTabPage,redirectLinksTabPage};
 			ListViewItem[][] rows=new ListViewItem[lists.Length][];
 			string error=null;
 			
@@ -586,10 +586,10 @@ namespace HEICConverterWizard
 				return;
 			Invoke(new MethodInvoker(delegate
 			{
-				previewButton.Text="Save All Rows\u2026";
-				exportSelectedButton.Text="Save All Links\u2026";
-				previewButton.Enabled=true;
-				exportSelectedButton.Enabled=true;
+				saveAllRowsButton.Text="Save All Rows\u2026";
+				saveAllLinksButton.Text="Save All Links\u2026";
+				saveAllRowsButton.Enabled=true;
+				saveAllLinksButton.Enabled=true;
 				
 				string _sm_=error??"Success!";
 				_sm_+="\n\n"+selectedCount+" Rows\r\nhave been Saved to:\n"+strSourceDirectory;

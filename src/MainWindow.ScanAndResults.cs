@@ -114,7 +114,7 @@ namespace HEICConverterWizard
 				else
 				{
 					string filename1 = string.Empty;
-					string[] f = mboxOpenFileDialog.FileNames;
+					string[] f = heicOpenFileDialog.FileNames;
 					int fcount = f.Length;
 					if (f.Length > 0)
 					{
@@ -153,9 +153,9 @@ namespace HEICConverterWizard
 							}
 						}
 
-						mboxOpenFileDialog.FileName = f[0];
+						heicOpenFileDialog.FileName = f[0];
 
-						currentMessage = mboxOpenFileDialog.FileName;
+						currentMessage = heicOpenFileDialog.FileName;
 
 						FinalizeTree();
 					}						
@@ -175,7 +175,7 @@ namespace HEICConverterWizard
 				{
 					cancelButton.Visible = false;
 					IsStopped = false;					
-					optionsGroupBox.Visible = false;
+					scanGroupBox.Visible = false;
 
 					fileTree.Sort();
 					if (fileTree.Nodes.Count > 0)
@@ -209,9 +209,9 @@ namespace HEICConverterWizard
 		{
 			try
 			{
-				if (!optionsHintLabel.InvokeRequired)
+				if (!statusTextLabel.InvokeRequired)
 				{
-					optionsHintLabel.Text = "Working on " + filename2 + " ...";
+					statusTextLabel.Text = "Working on " + filename2 + " ...";
 				}
 				else
 				{
@@ -228,25 +228,25 @@ namespace HEICConverterWizard
 		{
 			try
 			{
-				if (!TotalLinksList.InvokeRequired)
+				if (!ExternalLinksList.InvokeRequired)
 				{
-					int no1 = TotalLinksList.Items.Count;
+					int no1 = ExternalLinksList.Items.Count;
 					int no2 = ErrorLinksList.Items.Count;
-					int no3 = PrimaryLinksList.Items.Count;
+					int no3 = InternalLinksList.Items.Count;
 
-					int no4 = SecondaryLinksList.Items.Count;
-					int no5 = TertiaryLinksList.Items.Count;
+					int no4 = OkLinksList.Items.Count;
+					int no5 = RedirectLinksList.Items.Count;
 					
 					RetryCount = no1 + no3;
 
-					sizeLabel.Text = RetryCount.ToString() + " possible errors(s)";
-					dateRangeLabel.Text = RetryCount.ToString();
-					diagnosticsHintLabel.Text = no2.ToString();
-					chartTitleLabel.Text = no3.ToString();
-					chartNoteLabel.Text = no1.ToString();
+					possibleErrorsLabel.Text = RetryCount.ToString() + " possible errors(s)";
+					summaryTotalLabel.Text = RetryCount.ToString();
+					summaryErrorLabel.Text = no2.ToString();
+					summaryInternalLabel.Text = no3.ToString();
+					summaryExternalLabel.Text = no1.ToString();
 
-					attachmentTitleLabel.Text = no4.ToString();
-					attachmentFilterLabel.Text = no5.ToString();
+					summaryOkLabel.Text = no4.ToString();
+					summaryRedirectLabel.Text = no5.ToString();
 				
 				}
 				else
@@ -264,10 +264,10 @@ namespace HEICConverterWizard
 		{
 			try
 			{
-				if (!this.TotalLinksList.InvokeRequired)
+				if (!this.ExternalLinksList.InvokeRequired)
 				{
-					int iCount1 = TotalLinksList.Items.Count + 1;
-					int iCount2 = PrimaryLinksList.Items.Count;
+					int iCount1 = ExternalLinksList.Items.Count + 1;
+					int iCount2 = InternalLinksList.Items.Count;
 
 					string noFollow = string.Empty;
 					System.Drawing.Image img5 = null;
@@ -315,10 +315,10 @@ namespace HEICConverterWizard
 						ImageIndexable = img7
 					});
 
-					TotalLinksList.AddObjects(rows1);
+					ExternalLinksList.AddObjects(rows1);
 
 										
-					mboxTitleLabel.Text = iCount1.ToString() + " Links";
+					ExternalCountLabel.Text = iCount1.ToString() + " Links";
 
 					if (pageLink2 == true)
 					{
@@ -375,12 +375,12 @@ namespace HEICConverterWizard
 
 						ErrorLinksList.AddObjects(rows9);
 
-						diagnosticsLabel.Text = ErrorLinksList.Items.Count.ToString() + " Links";
+						ErrorCountLabel.Text = ErrorLinksList.Items.Count.ToString() + " Links";
 					}
 
 					if (iStatusCode1.ToString().StartsWith("2") == true)
 					{
-						int iCount3 = SecondaryLinksList.Items.Count + 1;
+						int iCount3 = OkLinksList.Items.Count + 1;
 
 						string noFollow3 = string.Empty;
 						System.Drawing.Image img8 = null;
@@ -404,14 +404,14 @@ namespace HEICConverterWizard
 							ImageNoFollow_Link = img8
 						});
 
-						SecondaryLinksList.AddObjects(rows8);
+						OkLinksList.AddObjects(rows8);
 
-						SecondaryCountLabel.Text = SecondaryLinksList.Items.Count.ToString() + " Links";
+						OkCountLabel.Text = OkLinksList.Items.Count.ToString() + " Links";
 					}
 					else
 						if (iStatusCode1.ToString().StartsWith("3") == true)
 						{
-							int iCount4 = TertiaryLinksList.Items.Count + 1;
+							int iCount4 = RedirectLinksList.Items.Count + 1;
 
 							string noFollow4 = string.Empty;
 							System.Drawing.Image img11 = null;
@@ -435,17 +435,17 @@ namespace HEICConverterWizard
 								ImageNoFollow_Link = img11
 							});
 
-							TertiaryLinksList.AddObjects(rows10);
-							TertiaryCountLabel.Text = TertiaryLinksList.Items.Count.ToString() + " Links";
+							RedirectLinksList.AddObjects(rows10);
+							RedirectCountLabel.Text = RedirectLinksList.Items.Count.ToString() + " Links";
 						}
 
 					ResultsChart.Series["統計項目"].Points[0].Label = iCount1.ToString();
 					ResultsChart.Series["統計項目"].Points[1].Label = ErrorLinksList.Items.Count.ToString();
 					ResultsChart.Series["統計項目"].Points[2].Label = iCount2.ToString();
 
-					ResultsChart.Series["統計項目"].Points[3].Label = SecondaryLinksList.Items.Count.ToString();
+					ResultsChart.Series["統計項目"].Points[3].Label = OkLinksList.Items.Count.ToString();
 
-					ResultsChart.Series["統計項目"].Points[4].Label = TertiaryLinksList.Items.Count.ToString();
+					ResultsChart.Series["統計項目"].Points[4].Label = RedirectLinksList.Items.Count.ToString();
 
 				}
 				else
@@ -487,7 +487,7 @@ namespace HEICConverterWizard
 
 		private void AddSourceFiles(object sender, EventArgs e)
 		{
-			if (mboxOpenFileDialog.ShowDialog() == DialogResult.OK)
+			if (heicOpenFileDialog.ShowDialog() == DialogResult.OK)
 				StartScan(true);
 		}
 
@@ -495,7 +495,7 @@ namespace HEICConverterWizard
 		{
 			fromFileDialog = fileDialog;
 			fileTree.Nodes.Clear();
-			optionsGroupBox.Visible = true;
+			scanGroupBox.Visible = true;
 			cancelButton.Visible = true;
 
 			scanThread = new Thread(new ThreadStart(FillTree));

@@ -34,7 +34,7 @@ public class MainWindowTests : IDisposable
 
     void CheckLinks(TestSite site)
     {
-        Ui.Find<TextBox>(window, "sourcePathTextBox").Text = site.Address;
+        Ui.Find<TextBox>(window, "addressTextBox").Text = site.Address;
         Ui.Click(window, "startButton");
         Ui.WaitForThread(window, "mboxParseThread");
     }
@@ -57,7 +57,7 @@ public class MainWindowTests : IDisposable
     [Fact]
     public void OpensOnTheStartTabWithInstructionsAndTheChart()
     {
-        Assert.Equal("convertTabPage", Ui.Find<TabControl>(window, "mainTabControl").SelectedTab.Name);
+        Assert.Equal("startTabPage", Ui.Find<TabControl>(window, "mainTabControl").SelectedTab.Name);
         Assert.Contains("Check Links", Ui.Find<RichTextBox>(window, "instructionsTextBox").Text);
         Assert.Equal(5, Ui.Find<Chart>(window, "ResultsChart").Series["統計項目"].Points.Count);
     }
@@ -75,7 +75,7 @@ public class MainWindowTests : IDisposable
 
         Ui.Answer(Ui.Ok);
         Ui.Click(window, "browseSourceButton");
-        Ui.WaitUntil(() => !Ui.Find<GroupBox>(window, "optionsGroupBox").Visible);
+        Ui.WaitUntil(() => !Ui.Find<GroupBox>(window, "scanGroupBox").Visible);
 
         TreeNode machine = Ui.Find<TreeView>(window, "fileTree").Nodes.Cast<TreeNode>().Single();
         Assert.Equal(Environment.MachineName, machine.Text);
@@ -99,7 +99,7 @@ public class MainWindowTests : IDisposable
             Ui.Ok(dialog);
         });
         Ui.Click(window, "addFilesButton");
-        Ui.WaitUntil(() => !Ui.Find<GroupBox>(window, "optionsGroupBox").Visible);
+        Ui.WaitUntil(() => !Ui.Find<GroupBox>(window, "scanGroupBox").Visible);
 
         TreeNode root = Ui.Find<TreeView>(window, "fileTree").Nodes[0].Nodes.Cast<TreeNode>().Single();
         Assert.Equal(folder, root.Text);
@@ -118,7 +118,7 @@ public class MainWindowTests : IDisposable
         // The scan waits for this thread to add its nodes, so Cancel comes before any file.
         Assert.True(Ui.Find<Button>(window, "cancelButton").Visible);
         Ui.Click(window, "cancelButton");
-        Ui.WaitUntil(() => !Ui.Find<GroupBox>(window, "optionsGroupBox").Visible);
+        Ui.WaitUntil(() => !Ui.Find<GroupBox>(window, "scanGroupBox").Visible);
 
         TreeNode root = Ui.Find<TreeView>(window, "fileTree").Nodes[0].Nodes.Cast<TreeNode>().Single();
         Assert.Empty(root.Nodes);
@@ -134,31 +134,31 @@ public class MainWindowTests : IDisposable
 
             string elsewhere = "http://localhost:" + new Uri(site.Address).Port + "/missing";
             Assert.Equal(new[] { "/", "/missing", "/moved", "/moved2", "/page", "/page2" },
-                Column(List("PrimaryLinksList"), 2).Select(link => new Uri(link).AbsolutePath).OrderBy(path => path));
-            ListViewItem missing = List("PrimaryLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text.EndsWith("/missing"));
+                Column(List("InternalLinksList"), 2).Select(link => new Uri(link).AbsolutePath).OrderBy(path => path));
+            ListViewItem missing = List("InternalLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text.EndsWith("/missing"));
             Assert.Equal(new[] { "404", site.Address }, new[] { missing.SubItems[1].Text, missing.SubItems[3].Text });
-            Assert.Equal("HEIC", List("PrimaryLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text.EndsWith("/page2")).SubItems[4].Text);
-            Assert.Equal(new[] { "200", "200", "200" }, Column(List("SecondaryLinksList"), 1));
-            Assert.Equal(new[] { "301", "301", "302" }, Column(List("TertiaryLinksList"), 1).OrderBy(code => code));
+            Assert.Equal("HEIC", List("InternalLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text.EndsWith("/page2")).SubItems[4].Text);
+            Assert.Equal(new[] { "200", "200", "200" }, Column(List("OkLinksList"), 1));
+            Assert.Equal(new[] { "301", "301", "302" }, Column(List("RedirectLinksList"), 1).OrderBy(code => code));
 
-            ListViewItem external = List("TotalLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text == elsewhere);
+            ListViewItem external = List("ExternalLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text == elsewhere);
             Assert.Equal(new[] { "404", site.Address }, new[] { external.SubItems[1].Text, external.SubItems[3].Text });
             Assert.Equal(new[] { "0", "404" }, Column(List("ErrorLinksList"), 1).OrderBy(code => code));
             Assert.Equal("Yes", List("ErrorLinksList").Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text == elsewhere).SubItems[6].Text);
 
-            Assert.Equal("3 Links", Ui.Find<Label>(window, "mboxTitleLabel").Text);
-            Assert.Equal("2 Links", Ui.Find<Label>(window, "diagnosticsLabel").Text);
-            Assert.Equal("6 INTERNAL LINKS", Ui.Find<Label>(window, "PrimaryCountLabel").Text);
-            Assert.Equal("9 possible errors(s)", Ui.Find<Label>(window, "sizeLabel").Text);
+            Assert.Equal("3 Links", Ui.Find<Label>(window, "ExternalCountLabel").Text);
+            Assert.Equal("2 Links", Ui.Find<Label>(window, "ErrorCountLabel").Text);
+            Assert.Equal("6 INTERNAL LINKS", Ui.Find<Label>(window, "InternalCountLabel").Text);
+            Assert.Equal("9 possible errors(s)", Ui.Find<Label>(window, "possibleErrorsLabel").Text);
             Assert.Equal(new[] { "3", "2", "6", "3", "3" },
-                new[] { "chartNoteLabel", "diagnosticsHintLabel", "chartTitleLabel", "attachmentTitleLabel", "attachmentFilterLabel" }.Select(label => Ui.Find<Label>(window, label).Text));
+                new[] { "summaryExternalLabel", "summaryErrorLabel", "summaryInternalLabel", "summaryOkLabel", "summaryRedirectLabel" }.Select(label => Ui.Find<Label>(window, label).Text));
             Assert.Equal(new[] { "3", "2", "6", "3", "3" }, Ui.Find<Chart>(window, "ResultsChart").Series["統計項目"].Points.Select(point => point.Label));
-            Assert.StartsWith("Working on ", Ui.Find<Label>(window, "optionsHintLabel").Text);
+            Assert.StartsWith("Working on ", Ui.Find<Label>(window, "statusTextLabel").Text);
         }
         using (TestSite site = new TestSite("<html><body>\n<a href=\"/slow\">Slow</a>\n<a href=\"/page\">Page</a>\n</body></html>"))
         {
             CheckLinks(site);
-            Assert.Contains(site.Address + "late", Column(List("PrimaryLinksList"), 2));
+            Assert.Contains(site.Address + "late", Column(List("InternalLinksList"), 2));
         }
     }
 
@@ -169,10 +169,10 @@ public class MainWindowTests : IDisposable
         Ui.Click(window, "startButton");
         Assert.Null(Ui.ThreadIn(window, "mboxParseThread"));
 
-        Ui.Find<TextBox>(window, "sourcePathTextBox").Text = "http://localhost:" + Ui.FreePort() + "/";
+        Ui.Find<TextBox>(window, "addressTextBox").Text = "http://localhost:" + Ui.FreePort() + "/";
         Ui.Click(window, "startButton");
         Ui.WaitForThread(window, "mboxParseThread");
-        Assert.Equal("0", List("PrimaryLinksList").Items.Cast<ListViewItem>().Single().SubItems[1].Text);
+        Assert.Equal("0", List("InternalLinksList").Items.Cast<ListViewItem>().Single().SubItems[1].Text);
         Assert.Equal("1", Ui.Find<Chart>(window, "ResultsChart").Series["統計項目"].Points[2].Label);
     }
 
@@ -182,14 +182,14 @@ public class MainWindowTests : IDisposable
         using (TestSite site = new TestSite())
         {
             CheckLinks(site);
-            ListView list = List("PrimaryLinksList");
+            ListView list = List("InternalLinksList");
             list.Items[0].Selected = true;
             list.Items[2].Selected = true;
             string chosen = Ui.NewFolder();
             Environment.CurrentDirectory = chosen;
 
             Ui.Answer(Ui.Ok, Ui.Ok);
-            Ui.Click(window, "openFolderButton");
+            Ui.Click(window, "saveInternalLinksButton");
 
             string file = Directory.GetFiles(SavedFolder(chosen), "QuickIndexer-CPSC-*.csv").Single();
             Assert.Equal(new[]
@@ -198,7 +198,7 @@ public class MainWindowTests : IDisposable
                 "\"1\",\"" + list.Items[0].SubItems[2].Text + "\",\"" + site.Address + "\",",
                 "\"3\",\"" + list.Items[2].SubItems[2].Text + "\",\"" + site.Address + "\","
             }, File.ReadAllLines(file));
-            SaveFailsWithAMessage(() => Ui.Click(window, "openFolderButton"));
+            SaveFailsWithAMessage(() => Ui.Click(window, "saveInternalLinksButton"));
         }
     }
 
@@ -208,7 +208,7 @@ public class MainWindowTests : IDisposable
         using (TestSite site = new TestSite())
         {
             CheckLinks(site);
-            ListView list = List("SecondaryLinksList");
+            ListView list = List("OkLinksList");
             Ui.SelectTabOf(list);
             list.Items[1].Selected = true;
             list.Items[2].Selected = true;
@@ -216,11 +216,11 @@ public class MainWindowTests : IDisposable
             Environment.CurrentDirectory = chosen;
 
             Ui.Answer(Ui.Ok, Ui.Ok);
-            list.ContextMenuStrip.Items["copyMenuItem"].PerformClick();
+            list.ContextMenuStrip.Items["saveLinksMenuItem"].PerformClick();
 
             string file = Directory.GetFiles(SavedFolder(chosen), "QuickIndexer-NOAA-*.csv").Single();
             Assert.Equal(Column(list, 2).Skip(1), File.ReadAllLines(file));
-            SaveFailsWithAMessage(() => list.ContextMenuStrip.Items["copyMenuItem"].PerformClick());
+            SaveFailsWithAMessage(() => list.ContextMenuStrip.Items["saveLinksMenuItem"].PerformClick());
         }
     }
 
@@ -230,9 +230,9 @@ public class MainWindowTests : IDisposable
         using (TestSite site = new TestSite())
         {
             CheckLinks(site);
-            string[] lists = { "TotalLinksList", "ErrorLinksList", "PrimaryLinksList", "SecondaryLinksList", "TertiaryLinksList" };
+            string[] lists = { "ExternalLinksList", "ErrorLinksList", "InternalLinksList", "OkLinksList", "RedirectLinksList" };
             string[] files = { "Agricultural-Resources", "Wind-Turbine-Simulator", "CPSC-Consumer-Indexer", "NOAA-Weather-Stations", "Redirects" };
-            foreach (string button in new[] { "previewButton", "exportSelectedButton" })
+            foreach (string button in new[] { "saveAllRowsButton", "saveAllLinksButton" })
             {
                 string chosen = Ui.NewFolder();
                 Environment.CurrentDirectory = chosen;
@@ -257,22 +257,22 @@ public class MainWindowTests : IDisposable
                 {
                     string[] lines = File.ReadAllLines(Path.Combine(saved, "QuickIndexer-" + files[i] + ".csv"));
                     string[] links = Column(List(lists[i]), 2);
-                    if (button == "previewButton")
+                    if (button == "saveAllRowsButton")
                         Assert.Equal(links, lines.Skip(1).Select(line => line.Split(',')[1].Trim('"')));
                     else
                         Assert.Equal(links, lines);
                 }
             }
-            Assert.Equal("Save All Rows…", Ui.Find<Button>(window, "previewButton").Text);
-            Assert.True(Ui.Find<Button>(window, "previewButton").Enabled);
+            Assert.Equal("Save All Rows…", Ui.Find<Button>(window, "saveAllRowsButton").Text);
+            Assert.True(Ui.Find<Button>(window, "saveAllRowsButton").Enabled);
         }
     }
 
     [Fact]
     public void SuspendAnsweredYesDisablesTheSaveButtons()
     {
-        string[] saveButtons = { "exportAllButton", "diagnosticsSaveButton", "openFolderButton", "deleteSelectedButton", "refreshListButton" };
-        foreach (string suspend in new[] { "removeFilesButton", "stopButton", "pauseButton" })
+        string[] saveButtons = { "saveExternalLinksButton", "saveErrorLinksButton", "saveInternalLinksButton", "saveOkLinksButton", "saveRedirectLinksButton" };
+        foreach (string suspend in new[] { "suspendButton", "stopButton", "pauseButton" })
         {
             using (MainWindow other = new MainWindow())
             {
@@ -294,7 +294,7 @@ public class MainWindowTests : IDisposable
         using (TestSite site = new TestSite())
         {
             CheckLinks(site);
-            ListView list = List("TertiaryLinksList");
+            ListView list = List("RedirectLinksList");
             Ui.SelectTabOf(list);
             MethodInfo columnClick = typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance);
 
