@@ -55,50 +55,50 @@ namespace HEICConverterWizard
             this.externalLinksTabPage = new TabPage();
             this.ExternalCountLabel = new Label();
             this.ExternalLinksList = new ObjectListView();
-            this.emailSubjectColumn = new OLVColumn();
-            this.emailFromColumn = new OLVColumn();
-            this.emailDateColumn = new OLVColumn();
-            this.emailSizeColumn = new OLVColumn();
-            this.emailToColumn = new OLVColumn();
-            this.emailAttachmentColumn = new OLVColumn();
+            this.externalNoColumn = new OLVColumn();
+            this.externalStatusColumn = new OLVColumn();
+            this.externalLinkColumn = new OLVColumn();
+            this.externalSourceColumn = new OLVColumn();
+            this.externalNoFollowColumn = new OLVColumn();
+            this.externalIndexableColumn = new OLVColumn();
             this.saveExternalLinksButton = new Button();
             this.errorLinksTabPage = new TabPage();
             this.ErrorCountLabel = new Label();
             this.ErrorLinksList = new ObjectListView();
-            this.diagnosticsIdColumn = new OLVColumn();
-            this.diagnosticsStatusColumn = new OLVColumn();
-            this.diagnosticsNameColumn = new OLVColumn();
-            this.diagnosticsDetailColumn = new OLVColumn();
-            this.diagnosticsIconColumn = new OLVColumn();
-            this.diagnosticsCountColumn = new OLVColumn();
-            this.diagnosticsTimeColumn = new OLVColumn();
+            this.errorNoColumn = new OLVColumn();
+            this.errorStatusColumn = new OLVColumn();
+            this.errorLinkColumn = new OLVColumn();
+            this.errorSourceColumn = new OLVColumn();
+            this.errorNoFollowColumn = new OLVColumn();
+            this.errorIndexableColumn = new OLVColumn();
+            this.errorTargetColumn = new OLVColumn();
             this.saveErrorLinksButton = new Button();
             this.internalLinksTabPage = new TabPage();
             this.InternalCountLabel = new Label();
             this.InternalLinksList = new ObjectListView();
-            this.logTimeColumn = new OLVColumn();
-            this.logLevelColumn = new OLVColumn();
-            this.logMessageColumn = new OLVColumn();
-            this.logSourceColumn = new OLVColumn();
-            this.mboxNameColumn = new OLVColumn();
+            this.internalNoColumn = new OLVColumn();
+            this.internalStatusColumn = new OLVColumn();
+            this.internalLinkColumn = new OLVColumn();
+            this.internalSourceColumn = new OLVColumn();
+            this.internalNoFollowColumn = new OLVColumn();
             this.saveInternalLinksButton = new Button();
             this.okLinksTabPage = new TabPage();
             this.OkCountLabel = new Label();
             this.OkLinksList = new ObjectListView();
-            this.contactNameColumn = new OLVColumn();
-            this.contactEmailColumn = new OLVColumn();
-            this.contactCountColumn = new OLVColumn();
-            this.optionsNameColumn = new OLVColumn();
-            this.optionsValueColumn = new OLVColumn();
+            this.okNoColumn = new OLVColumn();
+            this.okStatusColumn = new OLVColumn();
+            this.okLinkColumn = new OLVColumn();
+            this.okSourceColumn = new OLVColumn();
+            this.okNoFollowColumn = new OLVColumn();
             this.saveOkLinksButton = new Button();
             this.redirectLinksTabPage = new TabPage();
             this.RedirectCountLabel = new Label();
             this.RedirectLinksList = new ObjectListView();
-            this.attachmentNameColumn = new OLVColumn();
-            this.attachmentTypeColumn = new OLVColumn();
-            this.attachmentPathColumn = new OLVColumn();
-            this.attachmentSizeColumn = new OLVColumn();
-            this.mboxSizeColumn = new OLVColumn();
+            this.redirectNoColumn = new OLVColumn();
+            this.redirectStatusColumn = new OLVColumn();
+            this.redirectLinkColumn = new OLVColumn();
+            this.redirectSourceColumn = new OLVColumn();
+            this.redirectNoFollowColumn = new OLVColumn();
             this.saveRedirectLinksButton = new Button();
             this.listContextMenu = new ContextMenuStrip(this.components);
             this.saveRowsMenuItem = new ToolStripMenuItem();
@@ -334,17 +334,17 @@ namespace HEICConverterWizard
             // 
             // ExternalLinksList
             // 
-            this.ExternalLinksList.Columns.AddRange(new ColumnHeader[] { this.emailSubjectColumn, this.emailFromColumn, this.emailDateColumn, this.emailSizeColumn, this.emailToColumn, this.emailAttachmentColumn });
+            this.ExternalLinksList.Columns.AddRange(new ColumnHeader[] { this.externalNoColumn, this.externalStatusColumn, this.externalLinkColumn, this.externalSourceColumn, this.externalNoFollowColumn, this.externalIndexableColumn });
             this.ExternalLinksList.Dock = DockStyle.Fill;
             this.ExternalLinksList.Name = "ExternalLinksList";
-            this.emailSubjectColumn.AspectName = this.emailSubjectColumn.Text = "No";
-            this.emailFromColumn.AspectName = this.emailFromColumn.Text = "Status_Code";
-            this.emailDateColumn.AspectName = this.emailDateColumn.Text = "Link";
-            this.emailDateColumn.Width = 300;
-            this.emailSizeColumn.AspectName = this.emailSizeColumn.Text = "Source_URL";
-            this.emailSizeColumn.Width = 300;
-            this.emailToColumn.AspectName = this.emailToColumn.Text = "NoFollow_Link";
-            this.emailAttachmentColumn.AspectName = this.emailAttachmentColumn.Text = "Indexable";
+            this.externalNoColumn.AspectName = this.externalNoColumn.Text = "No";
+            this.externalStatusColumn.AspectName = this.externalStatusColumn.Text = "Status_Code";
+            this.externalLinkColumn.AspectName = this.externalLinkColumn.Text = "Link";
+            this.externalLinkColumn.Width = 300;
+            this.externalSourceColumn.AspectName = this.externalSourceColumn.Text = "Source_URL";
+            this.externalSourceColumn.Width = 300;
+            this.externalNoFollowColumn.AspectName = this.externalNoFollowColumn.Text = "NoFollow_Link";
+            this.externalIndexableColumn.AspectName = this.externalIndexableColumn.Text = "Indexable";
             // 
             // saveExternalLinksButton
             // 
@@ -369,18 +369,18 @@ namespace HEICConverterWizard
             // 
             // ErrorLinksList
             // 
-            this.ErrorLinksList.Columns.AddRange(new ColumnHeader[] { this.diagnosticsIdColumn, this.diagnosticsStatusColumn, this.diagnosticsNameColumn, this.diagnosticsDetailColumn, this.diagnosticsIconColumn, this.diagnosticsCountColumn, this.diagnosticsTimeColumn });
+            this.ErrorLinksList.Columns.AddRange(new ColumnHeader[] { this.errorNoColumn, this.errorStatusColumn, this.errorLinkColumn, this.errorSourceColumn, this.errorNoFollowColumn, this.errorIndexableColumn, this.errorTargetColumn });
             this.ErrorLinksList.Dock = DockStyle.Fill;
             this.ErrorLinksList.Name = "ErrorLinksList";
-            this.diagnosticsIdColumn.AspectName = this.diagnosticsIdColumn.Text = "No";
-            this.diagnosticsStatusColumn.AspectName = this.diagnosticsStatusColumn.Text = "Status_Code";
-            this.diagnosticsNameColumn.AspectName = this.diagnosticsNameColumn.Text = "Link";
-            this.diagnosticsNameColumn.Width = 300;
-            this.diagnosticsDetailColumn.AspectName = this.diagnosticsDetailColumn.Text = "Source_URL";
-            this.diagnosticsDetailColumn.Width = 300;
-            this.diagnosticsIconColumn.AspectName = this.diagnosticsIconColumn.Text = "NoFollow_Link";
-            this.diagnosticsCountColumn.AspectName = this.diagnosticsCountColumn.Text = "Indexable";
-            this.diagnosticsTimeColumn.AspectName = this.diagnosticsTimeColumn.Text = "Target";
+            this.errorNoColumn.AspectName = this.errorNoColumn.Text = "No";
+            this.errorStatusColumn.AspectName = this.errorStatusColumn.Text = "Status_Code";
+            this.errorLinkColumn.AspectName = this.errorLinkColumn.Text = "Link";
+            this.errorLinkColumn.Width = 300;
+            this.errorSourceColumn.AspectName = this.errorSourceColumn.Text = "Source_URL";
+            this.errorSourceColumn.Width = 300;
+            this.errorNoFollowColumn.AspectName = this.errorNoFollowColumn.Text = "NoFollow_Link";
+            this.errorIndexableColumn.AspectName = this.errorIndexableColumn.Text = "Indexable";
+            this.errorTargetColumn.AspectName = this.errorTargetColumn.Text = "Target";
             // 
             // saveErrorLinksButton
             // 
@@ -405,16 +405,16 @@ namespace HEICConverterWizard
             // 
             // InternalLinksList
             // 
-            this.InternalLinksList.Columns.AddRange(new ColumnHeader[] { this.logTimeColumn, this.logLevelColumn, this.logMessageColumn, this.logSourceColumn, this.mboxNameColumn });
+            this.InternalLinksList.Columns.AddRange(new ColumnHeader[] { this.internalNoColumn, this.internalStatusColumn, this.internalLinkColumn, this.internalSourceColumn, this.internalNoFollowColumn });
             this.InternalLinksList.Dock = DockStyle.Fill;
             this.InternalLinksList.Name = "InternalLinksList";
-            this.logTimeColumn.AspectName = this.logTimeColumn.Text = "No";
-            this.logLevelColumn.AspectName = this.logLevelColumn.Text = "Status_Code";
-            this.logMessageColumn.AspectName = this.logMessageColumn.Text = "Link";
-            this.logMessageColumn.Width = 300;
-            this.logSourceColumn.AspectName = this.logSourceColumn.Text = "Source_URL";
-            this.logSourceColumn.Width = 300;
-            this.mboxNameColumn.AspectName = this.mboxNameColumn.Text = "NoFollow_Link";
+            this.internalNoColumn.AspectName = this.internalNoColumn.Text = "No";
+            this.internalStatusColumn.AspectName = this.internalStatusColumn.Text = "Status_Code";
+            this.internalLinkColumn.AspectName = this.internalLinkColumn.Text = "Link";
+            this.internalLinkColumn.Width = 300;
+            this.internalSourceColumn.AspectName = this.internalSourceColumn.Text = "Source_URL";
+            this.internalSourceColumn.Width = 300;
+            this.internalNoFollowColumn.AspectName = this.internalNoFollowColumn.Text = "NoFollow_Link";
             // 
             // saveInternalLinksButton
             // 
@@ -439,16 +439,16 @@ namespace HEICConverterWizard
             // 
             // OkLinksList
             // 
-            this.OkLinksList.Columns.AddRange(new ColumnHeader[] { this.contactNameColumn, this.contactEmailColumn, this.contactCountColumn, this.optionsNameColumn, this.optionsValueColumn });
+            this.OkLinksList.Columns.AddRange(new ColumnHeader[] { this.okNoColumn, this.okStatusColumn, this.okLinkColumn, this.okSourceColumn, this.okNoFollowColumn });
             this.OkLinksList.Dock = DockStyle.Fill;
             this.OkLinksList.Name = "OkLinksList";
-            this.contactNameColumn.AspectName = this.contactNameColumn.Text = "No";
-            this.contactEmailColumn.AspectName = this.contactEmailColumn.Text = "Status_Code";
-            this.contactCountColumn.AspectName = this.contactCountColumn.Text = "Link";
-            this.contactCountColumn.Width = 300;
-            this.optionsNameColumn.AspectName = this.optionsNameColumn.Text = "Source_URL";
-            this.optionsNameColumn.Width = 300;
-            this.optionsValueColumn.AspectName = this.optionsValueColumn.Text = "NoFollow_Link";
+            this.okNoColumn.AspectName = this.okNoColumn.Text = "No";
+            this.okStatusColumn.AspectName = this.okStatusColumn.Text = "Status_Code";
+            this.okLinkColumn.AspectName = this.okLinkColumn.Text = "Link";
+            this.okLinkColumn.Width = 300;
+            this.okSourceColumn.AspectName = this.okSourceColumn.Text = "Source_URL";
+            this.okSourceColumn.Width = 300;
+            this.okNoFollowColumn.AspectName = this.okNoFollowColumn.Text = "NoFollow_Link";
             // 
             // saveOkLinksButton
             // 
@@ -473,17 +473,17 @@ namespace HEICConverterWizard
             // 
             // RedirectLinksList
             // 
-            this.RedirectLinksList.Columns.AddRange(new ColumnHeader[] { this.attachmentNameColumn, this.attachmentTypeColumn, this.attachmentPathColumn, this.attachmentSizeColumn, this.mboxSizeColumn });
+            this.RedirectLinksList.Columns.AddRange(new ColumnHeader[] { this.redirectNoColumn, this.redirectStatusColumn, this.redirectLinkColumn, this.redirectSourceColumn, this.redirectNoFollowColumn });
             this.RedirectLinksList.Dock = DockStyle.Fill;
             this.RedirectLinksList.Name = "RedirectLinksList";
             this.RedirectLinksList.ColumnClick += new ColumnClickEventHandler(this.OnResultsColumnClick);
-            this.attachmentNameColumn.AspectName = this.attachmentNameColumn.Text = "No";
-            this.attachmentTypeColumn.AspectName = this.attachmentTypeColumn.Text = "Status_Code";
-            this.attachmentPathColumn.AspectName = this.attachmentPathColumn.Text = "Link";
-            this.attachmentPathColumn.Width = 300;
-            this.attachmentSizeColumn.AspectName = this.attachmentSizeColumn.Text = "Source_URL";
-            this.attachmentSizeColumn.Width = 300;
-            this.mboxSizeColumn.AspectName = this.mboxSizeColumn.Text = "NoFollow_Link";
+            this.redirectNoColumn.AspectName = this.redirectNoColumn.Text = "No";
+            this.redirectStatusColumn.AspectName = this.redirectStatusColumn.Text = "Status_Code";
+            this.redirectLinkColumn.AspectName = this.redirectLinkColumn.Text = "Link";
+            this.redirectLinkColumn.Width = 300;
+            this.redirectSourceColumn.AspectName = this.redirectSourceColumn.Text = "Source_URL";
+            this.redirectSourceColumn.Width = 300;
+            this.redirectNoFollowColumn.AspectName = this.redirectNoFollowColumn.Text = "NoFollow_Link";
             // 
             // saveRedirectLinksButton
             // 
