@@ -15,10 +15,10 @@ namespace HEICConverterWizard
             }
             base.Dispose(disposing);
             //A save paused with Yes stops as if answered No, so that it does not keep the program running
-            if (disposing && conversionThread != null && (conversionThread.ThreadState & System.Threading.ThreadState.Suspended) != 0)
+            if (disposing && saveAllThread != null && (saveAllThread.ThreadState & System.Threading.ThreadState.Suspended) != 0)
             {
-                isConverting = false;
-                conversionThread.Resume();
+                isSaving = false;
+                saveAllThread.Resume();
             }
         }
 
@@ -162,7 +162,7 @@ namespace HEICConverterWizard
             this.suspendButton.Name = "suspendButton";
             this.suspendButton.Size = new Size(140, 24);
             this.suspendButton.Text = "Suspend";
-            this.suspendButton.Click += new System.EventHandler(this.ConfirmAndDisableFirstGroup);
+            this.suspendButton.Click += new System.EventHandler(this.ConfirmSuspend);
             // 
             // directoryTextBox
             // 
@@ -292,7 +292,7 @@ namespace HEICConverterWizard
             this.saveAllRowsButton.Name = "saveAllRowsButton";
             this.saveAllRowsButton.Size = new Size(150, 28);
             this.saveAllRowsButton.Text = "Save All Rows…";
-            this.saveAllRowsButton.Click += new System.EventHandler(this.StartOrPauseProcessing);
+            this.saveAllRowsButton.Click += new System.EventHandler(this.StartOrPauseSavingAllRows);
             // 
             // saveAllLinksButton
             // 
@@ -300,7 +300,7 @@ namespace HEICConverterWizard
             this.saveAllLinksButton.Name = "saveAllLinksButton";
             this.saveAllLinksButton.Size = new Size(150, 28);
             this.saveAllLinksButton.Text = "Save All Links…";
-            this.saveAllLinksButton.Click += new System.EventHandler(this.StartOrPauseSecondaryProcessing);
+            this.saveAllLinksButton.Click += new System.EventHandler(this.StartOrPauseSavingAllLinks);
             // 
             // stopButton
             // 
@@ -308,7 +308,7 @@ namespace HEICConverterWizard
             this.stopButton.Name = "stopButton";
             this.stopButton.Size = new Size(110, 28);
             this.stopButton.Text = "Stop";
-            this.stopButton.Click += new System.EventHandler(this.ConfirmAndDisableSecondGroup);
+            this.stopButton.Click += new System.EventHandler(this.ConfirmStop);
             // 
             // pauseButton
             // 
@@ -316,7 +316,7 @@ namespace HEICConverterWizard
             this.pauseButton.Name = "pauseButton";
             this.pauseButton.Size = new Size(110, 28);
             this.pauseButton.Text = "Pause";
-            this.pauseButton.Click += new System.EventHandler(this.ConfirmAndDisableThirdGroup);
+            this.pauseButton.Click += new System.EventHandler(this.ConfirmPause);
             // 
             // externalLinksTabPage
             // 
@@ -501,7 +501,7 @@ namespace HEICConverterWizard
             this.saveRowsMenuItem.Click += new System.EventHandler(this.ExportSelectedRowsWithDetails);
             this.saveLinksMenuItem.Name = "saveLinksMenuItem";
             this.saveLinksMenuItem.Text = "Save Selected Links…";
-            this.saveLinksMenuItem.Click += new System.EventHandler(this.ExportSelectedRowsSimple);
+            this.saveLinksMenuItem.Click += new System.EventHandler(this.ExportSelectedLinks);
             // 
             // StatusImages: seven blank placeholders for the row images
             // 

@@ -12,7 +12,7 @@ namespace HEICConverterWizard
 {
 	public partial class MainWindow : Form
 	{
-        void AddResultRow(string strLink, string strSource, int statusCode, bool crawler)
+        void AddInternalLinkRow(string strLink, string strSource, int statusCode, bool crawler)
         {
             try
             {
@@ -104,7 +104,7 @@ namespace HEICConverterWizard
                 }
                 else
                 {
-                    Invoke(new AddResultDelegate(AddResultRow), new object[] { strLink, strSource, statusCode, crawler });
+                    Invoke(new AddInternalLinkRowHandler(AddInternalLinkRow), new object[] { strLink, strSource, statusCode, crawler });
                 }
             }
             catch
@@ -246,7 +246,7 @@ namespace HEICConverterWizard
                             {
                                 if (threadStart == null) threadStart = delegate
                                 {
-                                    checkLinks(strDomain, sourceUrl, linkText, altText, noFollow, imageLink);
+                                    CheckLink(strDomain, sourceUrl, linkText, altText, noFollow, imageLink);
                                 };
                                 thread2 = new Thread(threadStart);
                                 thread2.Start();
@@ -255,7 +255,7 @@ namespace HEICConverterWizard
                             {
                                 if (threadStart2 == null) threadStart2 = delegate
                                 {
-                                    searchSiteweb(strDomain, sourceUrl, linkText, altText, noFollow, imageLink);
+                                    CheckLink(strDomain, sourceUrl, linkText, altText, noFollow, imageLink);
                                 };
                                 thread = new Thread(threadStart2);
                                 thread.Start();
@@ -305,7 +305,7 @@ namespace HEICConverterWizard
             }
 		}
 
-		delegate void AddResultDelegate(string strLink, string strSource, int statusCode, bool crawler);
+		delegate void AddInternalLinkRowHandler(string strLink, string strSource, int statusCode, bool crawler);
 
 		private void StartLinkCheck(object sender, EventArgs e)
 		{
@@ -315,7 +315,7 @@ namespace HEICConverterWizard
 				return;
 			}
 
-			searchText = addressTextBox.Text.Trim();
+			siteAddress = addressTextBox.Text.Trim();
 			IsStopped = false;
 
 			ExternalLinksList.Items.Clear();
@@ -331,24 +331,19 @@ namespace HEICConverterWizard
 			LinkNoFollowFlags.Clear();
 			LinkImageFlags.Clear();
 
-			LinkSources.Add(searchText);
+			LinkSources.Add(siteAddress);
 			LinkTexts.Add(string.Empty);
 			LinkAltTexts.Add(string.Empty);
 			LinkNoFollowFlags.Add(false);
 			LinkImageFlags.Add(false);
-			LinkUrls.Add(searchText);
+			LinkUrls.Add(siteAddress);
 
-			mboxParseThread = new Thread(new ThreadStart(StartCheckThreads));
-			mboxParseThread.IsBackground = true;
-			mboxParseThread.Start();
+			linkCheckThread = new Thread(new ThreadStart(StartCheckThreads));
+			linkCheckThread.IsBackground = true;
+			linkCheckThread.Start();
 		}
 
-		private void searchSiteweb(string strLink, string strSource, string strText, string strAlt, bool noFollow, bool imageLink)
-		{
-			checkLinks(strLink, strSource, strText, strAlt, noFollow, imageLink);
-		}
-
-		private void checkLinks(string strLink, string strSource, string strText, string strAlt, bool noFollow, bool imageLink)
+		private void CheckLink(string strLink, string strSource, string strText, string strAlt, bool noFollow, bool imageLink)
 		{
 			try
 			{
@@ -362,9 +357,9 @@ namespace HEICConverterWizard
 				bool isSuccess = statusCode.ToString().StartsWith("2");
 				Uri pageUri = new Uri(strLink);
 
-				if (pageUri.Host == new Uri(searchText).Host)
+				if (pageUri.Host == new Uri(siteAddress).Host)
 				{
-					AddResultRow(strLink, strSource, statusCode, noFollow);
+					AddInternalLinkRow(strLink, strSource, statusCode, noFollow);
 
 					if (isSuccess && isHtml)
 					{
@@ -402,7 +397,7 @@ namespace HEICConverterWizard
 				else
 				{
 					bool isBroken = !isSuccess && !statusCode.ToString().StartsWith("3");
-					AddLinkRow(strLink, strSource, statusCode, noFollow, isBroken, isHtml, strText.Contains("target="));
+					AddExternalLinkRow(strLink, strSource, statusCode, noFollow, isBroken, isHtml, strText.Contains("target="));
 				}
 
 				if (response != null)

@@ -140,7 +140,7 @@ namespace HEICConverterWizard
 			}
 			
 		}
-		void ExportSelectedRowsSimple(object sender, EventArgs e)
+		void ExportSelectedLinks(object sender, EventArgs e)
 		{
 			FolderSelect.FolderSelectDialog O_f_d=new FolderSelect.FolderSelectDialog();
 			if(O_f_d.ShowDialog(Handle))
@@ -246,7 +246,7 @@ namespace HEICConverterWizard
 			}
 			RedirectLinksList.Sort();
 		}
-		void ConfirmAndDisableFirstGroup(object sender, EventArgs e)
+		void ConfirmSuspend(object sender, EventArgs e)
 		{
 			if(suspendButton.Text == "Suspend"){
 				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
@@ -275,7 +275,7 @@ namespace HEICConverterWizard
 		}
 		
 		
-		void StartOrPauseProcessing(object sender, EventArgs e)
+		void StartOrPauseSavingAllRows(object sender, EventArgs e)
 		{
 			try
 			{
@@ -293,8 +293,8 @@ namespace HEICConverterWizard
 				
 				if(saveAllRowsButton.Text=="Suspend"){
 					
-					if(conversionThread!=null)
-						conversionThread.Suspend();
+					if(saveAllThread!=null)
+						saveAllThread.Suspend();
 					
 					_a="You are about to delay the selection process.\n\n"+
 						"After choosing yes, clicking on the resume button\n"+
@@ -304,20 +304,20 @@ namespace HEICConverterWizard
 					result_2=MessageBox.Show(_a,exportFileName,b_2,MessageBoxIcon.Question);
 					
 					if(result_2==DialogResult.Yes)
-						isConverting=true;
+						isSaving=true;
 					else
-						isConverting=false;
+						isSaving=false;
 					
 					//Yes keeps the thread paused until the resume button is clicked
 					if(result_2==DialogResult.Yes)
 						saveAllRowsButton.Text="Resume";
-					else if(conversionThread!=null)
-						conversionThread.Resume();
+					else if(saveAllThread!=null)
+						saveAllThread.Resume();
 				}
 				else if(saveAllRowsButton.Text=="Resume")
 				{
 					saveAllRowsButton.Text="Suspend";
-					conversionThread.Resume();
+					saveAllThread.Resume();
 				}
 				else
 				{
@@ -339,20 +339,20 @@ namespace HEICConverterWizard
 					{
 						string CS_answer_0=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
 						strSourceDirectory+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+CS_answer_0;
-						selectedCount=0;
+						savedRowCount=0;
 						
-						errorCount=0;
+						saveMode=0;
 						if(!Directory.Exists(strSourceDirectory))
 						{
 							DirectoryInfo di_0411=Directory.CreateDirectory(strSourceDirectory);
 						}
 					
-						conversionThread=new Thread(new ThreadStart(ShowConversionResult));
-						if(conversionThread!=null)
+						saveAllThread=new Thread(new ThreadStart(SaveAllLists));
+						if(saveAllThread!=null)
 						{
 							saveAllRowsButton.Text="Suspend";
 						}
-						conversionThread.Start();
+						saveAllThread.Start();
 					}
 					else
 					{
@@ -372,7 +372,7 @@ namespace HEICConverterWizard
 			
 		}
 		
-		void StartOrPauseSecondaryProcessing(object sender, EventArgs e)
+		void StartOrPauseSavingAllLinks(object sender, EventArgs e)
 		{
 			try
 			{
@@ -391,8 +391,8 @@ namespace HEICConverterWizard
 				
 				if(saveAllLinksButton.Text=="Suspend"){
 					
-					if(conversionThread!=null)
-						conversionThread.Suspend();
+					if(saveAllThread!=null)
+						saveAllThread.Suspend();
 					
 					_a="You are about to delay the selection process.\n\n"+
 						"After choosing yes, clicking on the resume button\n"+
@@ -402,20 +402,20 @@ namespace HEICConverterWizard
 					result_2=MessageBox.Show(_a,exportFileName,b_2,MessageBoxIcon.Question);
 					
 					if(result_2==DialogResult.Yes)
-						isConverting=true;
+						isSaving=true;
 					else
-						isConverting=false;
+						isSaving=false;
 					
 					//Yes keeps the thread paused until the resume button is clicked
 					if(result_2==DialogResult.Yes)
 						saveAllLinksButton.Text="Resume";
-					else if(conversionThread!=null)
-						conversionThread.Resume();
+					else if(saveAllThread!=null)
+						saveAllThread.Resume();
 				}
 				else if(saveAllLinksButton.Text=="Resume")
 				{
 					saveAllLinksButton.Text="Suspend";
-					conversionThread.Resume();
+					saveAllThread.Resume();
 				}
 				else
 				{
@@ -438,21 +438,21 @@ namespace HEICConverterWizard
 						DateTime C_answer=DateTime.Now;
 						string CS_answer_0=C_answer.ToString("ddddMMMMd hh_mmtt");
 						strSourceDirectory+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+CS_answer_0;
-						selectedCount=0;
+						savedRowCount=0;
 						
-						errorCount=1;
+						saveMode=1;
 						if(!Directory.Exists(strSourceDirectory))
 						{
 							DirectoryInfo di_0411=Directory.CreateDirectory(strSourceDirectory);
 						}
 					
-						conversionThread=new Thread(new ThreadStart(ShowConversionResult));
+						saveAllThread=new Thread(new ThreadStart(SaveAllLists));
 						
-						if(conversionThread!=null)
+						if(saveAllThread!=null)
 						{
 							saveAllLinksButton.Text="Suspend";
 						}
-						conversionThread.Start();
+						saveAllThread.Start();
 					}
 					else
 					{
@@ -473,7 +473,7 @@ namespace HEICConverterWizard
 		}
 		
 		
-		void ConfirmAndDisableSecondGroup(object sender, EventArgs e)
+		void ConfirmStop(object sender, EventArgs e)
 		{
 			if(suspendButton.Text == "Suspend"){
 				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
@@ -500,7 +500,7 @@ namespace HEICConverterWizard
 			}
 		}
 		
-		void ConfirmAndDisableThirdGroup(object sender, EventArgs e)
+		void ConfirmPause(object sender, EventArgs e)
 		{
 			if(suspendButton.Text == "Suspend"){
 				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
@@ -527,9 +527,9 @@ namespace HEICConverterWizard
 			}
 		}
 		
-		void ShowConversionResult()
+		void SaveAllLists()
 		{
-			isConverting=true;
+			isSaving=true;
 			
 			ListView[] lists={ExternalLinksList,ErrorLinksList,InternalLinksList,OkLinksList,RedirectLinksList};
 			TabPage[] pages={externalLinksTabPage,errorLinksTabPage,internalLinksTabPage,okLinksTabPage,redirectLinksTabPage};
@@ -548,12 +548,12 @@ namespace HEICConverterWizard
 					}
 				}));
 				
-				for(int k=0;k<lists.Length && isConverting && !IsStopped;k++)
+				for(int k=0;k<lists.Length && isSaving && !IsStopped;k++)
 				{
 					string O_I_L=strSourceDirectory+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+pages[k].Name+".csv";
 					
 					StringBuilder l_l=new StringBuilder();
-					if(errorCount==0)
+					if(saveMode==0)
 						l_l.Append("\"ImageID\",\"ImageURI\",\"ImageURL\",\"DownloadName\"");
 					
 					char q='\"';
@@ -561,17 +561,17 @@ namespace HEICConverterWizard
 					
 					foreach(ListViewItem item in rows[k])
 					{
-						if(!isConverting || IsStopped) break;
+						if(!isSaving || IsStopped) break;
 						
 						if(l_l.Length>0)
 							l_l.Append("\n");
 						
-						if(errorCount==0)
+						if(saveMode==0)
 							l_l.Append(q+item.Text+q+cm+q+item.SubItems[2].Text+q+cm+q+item.SubItems[3].Text+q+cm);
 						else
 							l_l.Append(item.SubItems[2].Text);
 						
-						selectedCount++;
+						savedRowCount++;
 					}
 					
 					File.WriteAllText(O_I_L,l_l.ToString());
@@ -592,7 +592,7 @@ namespace HEICConverterWizard
 				saveAllLinksButton.Enabled=true;
 				
 				string _sm_=error??"Success!";
-				_sm_+="\n\n"+selectedCount+" Rows\r\nhave been Saved to:\n"+strSourceDirectory;
+				_sm_+="\n\n"+savedRowCount+" Rows\r\nhave been Saved to:\n"+strSourceDirectory;
 				TopMostMessageBox.Show(_sm_,exportFileName);
 			}));
 		}

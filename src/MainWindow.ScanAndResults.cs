@@ -33,7 +33,7 @@ namespace HEICConverterWizard
 							filename = strFolder.ToString().Substring(iPos + 1);
 						}
 
-						this.fileTree.Invoke(new Add(Add1), parent, filename, 26, 26);
+						this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), parent, filename, 26, 26);
 					}
 				}
 
@@ -76,10 +76,10 @@ namespace HEICConverterWizard
 
 							if (belowContent == true)
 							{
-								this.fileTree.Invoke(new Add(Add1), parent, directory, 2, 2);
+								this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), parent, directory, 2, 2);
 
 								//Recursively search and add sub directories
-								ScanDirectory(strFolder, rootNode);
+								ScanDirectory(strFolder, addedNode);
 							}
 						}
 					}
@@ -103,10 +103,10 @@ namespace HEICConverterWizard
 
 				if (fromFileDialog == false)
 				{
-					this.fileTree.Invoke(new Add(Add1), null, Environment.MachineName, 0, 0);
-					par = rootNode;
-					this.fileTree.Invoke(new Add(Add1), par, strSourceDirectory, 2,2);
-					par = rootNode;
+					this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), null, Environment.MachineName, 0, 0);
+					par = addedNode;
+					this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), par, strSourceDirectory, 2,2);
+					par = addedNode;
 
 					ScanDirectory(directoryTextBox.Text, par);
 					FinalizeTree();
@@ -126,10 +126,10 @@ namespace HEICConverterWizard
 							fileLocation = f[0].ToString().Substring(0, iPos + 1);
 							strSourceDirectory = f[0].ToString().Substring(0, iPos);
 
-							this.fileTree.Invoke(new Add(Add1), null, Environment.MachineName, 0, 0);
-							par = rootNode;
-							this.fileTree.Invoke(new Add(Add1), par, strSourceDirectory, 2, 2);
-							par = rootNode;
+							this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), null, Environment.MachineName, 0, 0);
+							par = addedNode;
+							this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), par, strSourceDirectory, 2, 2);
+							par = addedNode;
 
 							for (int i = 0; i < fcount; i++)
 							{
@@ -149,7 +149,7 @@ namespace HEICConverterWizard
 										filename = filename.Replace(".heic", "");
 								}
 
-								this.fileTree.Invoke(new Add(Add1), par, filename, 26, 26);
+								this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), par, filename, 26, 26);
 							}
 						}
 
@@ -260,7 +260,7 @@ namespace HEICConverterWizard
 			}
 		}
 
-		private void AddLinkRow(string strLink2, string strUrl, int iStatusCode1, bool noFollow2, bool pageLink2, bool htmlAttrib, bool robotsText)
+		private void AddExternalLinkRow(string strLink2, string strUrl, int iStatusCode1, bool noFollow2, bool pageLink2, bool htmlAttrib, bool robotsText)
 		{
 			try
 			{
@@ -450,7 +450,7 @@ namespace HEICConverterWizard
 				}
 				else
 				{
-					this.Invoke(new AddLinkRowHandler(AddLinkRow), new object[] { strLink2, strUrl, iStatusCode1, noFollow2, pageLink2, htmlAttrib, robotsText });
+					this.Invoke(new AddExternalLinkRowHandler(AddExternalLinkRow), new object[] { strLink2, strUrl, iStatusCode1, noFollow2, pageLink2, htmlAttrib, robotsText });
 				}
 			}
 			catch (Exception ex)
@@ -459,19 +459,19 @@ namespace HEICConverterWizard
 			}
 		}
 
-		private delegate void Add(TreeNode parent, string text, int imageIndex, int selectedImageIndex);
+		private delegate void AddTreeNodeHandler(TreeNode parent, string text, int imageIndex, int selectedImageIndex);
 		private delegate void FinalizeTreeHandler();
 		private delegate void SetStatusTextHandler(string filename2);
 		private delegate void UpdateCountsHandler(string filename1);
-		private delegate void AddLinkRowHandler(string strLink2, string strUrl, int iStatusCode1, bool noFollow2, bool pageLink2, bool htmlAttrib, bool robotsText);
+		private delegate void AddExternalLinkRowHandler(string strLink2, string strUrl, int iStatusCode1, bool noFollow2, bool pageLink2, bool htmlAttrib, bool robotsText);
 
-		private void Add1(TreeNode parent, string text, int imageIndex, int selectedImageIndex)
+		private void AddTreeNode(TreeNode parent, string text, int imageIndex, int selectedImageIndex)
 		{
-			rootNode = new TreeNode(text, imageIndex, selectedImageIndex);
+			addedNode = new TreeNode(text, imageIndex, selectedImageIndex);
 			if (parent == null)
-				fileTree.Nodes.Add(rootNode);
+				fileTree.Nodes.Add(addedNode);
 			else
-				parent.Nodes.Add(rootNode);
+				parent.Nodes.Add(addedNode);
 		}
 
 		private void BrowseForSourceFolder(object sender, EventArgs e)

@@ -13,17 +13,17 @@ namespace HEICConverterWizard
 {
     public partial class MainWindow : Form
     {
-        private TreeNode rootNode;
+        private TreeNode addedNode;
         public List<string> ListSelectedPath;
         private int processedCount;
         private int totalCount;
         public string strSourceDirectory;
-        private bool isConverting;
-        private Thread conversionThread;
+        private bool isSaving;
+        private Thread saveAllThread;
         private Thread scanThread;
         private string outputFolder;
         private bool ExtendedRetries;
-        private Thread mboxParseThread;
+        private Thread linkCheckThread;
         private TreeNode hoveredTreeNode;
         private bool RetryLimited;
         private TabControl mainTabControl;
@@ -205,15 +205,15 @@ namespace HEICConverterWizard
         private bool fromFileDialog = false;
         private string currentMessage = string.Empty;
         private int RetryCount = 0;
-        private int selectedCount = 0;
-        private int errorCount = 0;
+        private int savedRowCount = 0;
+        private int saveMode = 0;
         private int skippedCount = 0;
         private string logFilePath = string.Empty;
         private string tempFolderPath = string.Empty;
         public ArrayList srcMboxFiles = new ArrayList();
         private string defaultFileName = string.Empty;
         private bool IsStopped = false;
-        private string searchText = string.Empty;
+        private string siteAddress = string.Empty;
         private string exportFolderPath = string.Empty;
         private string exportFileName = string.Empty;
         private int viewMode = 1;

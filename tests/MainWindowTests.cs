@@ -36,7 +36,7 @@ public class MainWindowTests : IDisposable
     {
         Ui.Find<TextBox>(window, "addressTextBox").Text = site.Address;
         Ui.Click(window, "startButton");
-        Ui.WaitForThread(window, "mboxParseThread");
+        Ui.WaitForThread(window, "linkCheckThread");
     }
 
     // Saving to a folder where nothing can be written tells the user so.
@@ -167,11 +167,11 @@ public class MainWindowTests : IDisposable
     {
         Ui.Answer(Ui.Ok);
         Ui.Click(window, "startButton");
-        Assert.Null(Ui.ThreadIn(window, "mboxParseThread"));
+        Assert.Null(Ui.ThreadIn(window, "linkCheckThread"));
 
         Ui.Find<TextBox>(window, "addressTextBox").Text = "http://localhost:" + Ui.FreePort() + "/";
         Ui.Click(window, "startButton");
-        Ui.WaitForThread(window, "mboxParseThread");
+        Ui.WaitForThread(window, "linkCheckThread");
         Assert.Equal("0", List("InternalLinksList").Items.Cast<ListViewItem>().Single().SubItems[1].Text);
         Assert.Equal("1", Ui.Find<Chart>(window, "ResultsChart").Series["統計項目"].Points[2].Label);
     }
@@ -241,7 +241,7 @@ public class MainWindowTests : IDisposable
                 Ui.Click(window, button);
                 Assert.Equal("Suspend", Ui.Find<Button>(window, button).Text);
                 // Paused with Yes while it waits for the rows: nothing is saved until Resume.
-                Thread thread = Ui.ThreadIn(window, "conversionThread");
+                Thread thread = Ui.ThreadIn(window, "saveAllThread");
                 while ((thread.ThreadState & ThreadState.WaitSleepJoin) == 0)
                     Thread.Sleep(10);
                 Ui.Answer(Ui.Press("Yes"));
@@ -250,7 +250,7 @@ public class MainWindowTests : IDisposable
                 Assert.Empty(Directory.GetFiles(SavedFolder(chosen)));
                 Ui.Answer(Ui.Ok);
                 Ui.Click(window, button);
-                Ui.WaitForThread(window, "conversionThread");
+                Ui.WaitForThread(window, "saveAllThread");
 
                 string saved = SavedFolder(chosen);
                 for (int i = 0; i < lists.Length; i++)
