@@ -16,120 +16,104 @@ namespace HEICConverterWizard
 	{
 		void ExportSelectedRowsWithDetails(object sender,EventArgs e)
 		{
-			FolderSelect.FolderSelectDialog O_f_d=new FolderSelect.FolderSelectDialog();
-			if(O_f_d.ShowDialog(Handle))
+			FolderSelect.FolderSelectDialog folderDialog=new FolderSelect.FolderSelectDialog();
+			if(folderDialog.ShowDialog(Handle))
 			{
 				try
 				{
-					string B=mainTabControl.SelectedTab.Name;
+					string tabName=mainTabControl.SelectedTab.Name;
 					
-					string C=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
+					string date=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
 					
-					string O_D=O_f_d.FileName;
-					O_D+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+C;
+					string folder=folderDialog.FileName;
+					folder+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+date;
 					
-					var O_Di=Directory.CreateDirectory(O_D);
+					Directory.CreateDirectory(folder);
 					
-					string O_N_1="";
-					if(B=="Agricultural-Resources")	O_N_1="AgriculturalResources";
-					else if(B=="Wind-Turbine-Simulator")	O_N_1="Wind";
-					else if(B=="CPSC-Consumer-Indexer")	O_N_1="CPSC";
-					else if(B==StringTable.GetString(7456))	O_N_1=StringTable.GetString(1329);
-					else O_N_1="Edited";
+					string listName="";
+					if(tabName=="Agricultural-Resources")	listName="AgriculturalResources";
+					else if(tabName=="Wind-Turbine-Simulator")	listName="Wind";
+					else if(tabName=="CPSC-Consumer-Indexer")	listName="CPSC";
+					else if(tabName==StringTable.GetString(7456))	listName=StringTable.GetString(1329);
+					else listName="Edited";
 
-					string O_I_L=string.Empty;
+					string file=folder+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+listName+StringTable.GetString(1387)+date+".csv";
 					
-					O_I_L=O_D+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+O_N_1+StringTable.GetString(1387)+C+".csv";
-					
-					if(!File.Exists(O_I_L))
+					if(!File.Exists(file))
 					{
-						string O_I_L_H="\"ImageID\",\"ImageURI\",\"ImageURL\",\"DownloadName\"";
-						File.WriteAllText(O_I_L,O_I_L_H);
+						string header="\"ImageID\",\"ImageURI\",\"ImageURL\",\"DownloadName\"";
+						File.WriteAllText(file,header);
 					}
 					
-					ListView.SelectedIndexCollection s=null;
+					ListView.SelectedIndexCollection selectedIndices=null;
 					
-					if(B=="Agricultural-Resources")	s=((ListView)ExternalLinksList).SelectedIndices;
-					else if(B=="Wind-Turbine-Simulator")	s=((ListView)ErrorLinksList).SelectedIndices;
-					else if(B=="CPSC-Consumer-Indexer")	s=((ListView)InternalLinksList).SelectedIndices;
-					else if(B==StringTable.GetString(7456))	s=((ListView)OkLinksList).SelectedIndices;
-					else s=((ListView)RedirectLinksList).SelectedIndices;
+					if(tabName=="Agricultural-Resources")	selectedIndices=ExternalLinksList.SelectedIndices;
+					else if(tabName=="Wind-Turbine-Simulator")	selectedIndices=ErrorLinksList.SelectedIndices;
+					else if(tabName=="CPSC-Consumer-Indexer")	selectedIndices=InternalLinksList.SelectedIndices;
+					else if(tabName==StringTable.GetString(7456))	selectedIndices=OkLinksList.SelectedIndices;
+					else selectedIndices=RedirectLinksList.SelectedIndices;
 					
-					string l_l___="";
+					int index=0;
 					
-					int c___=0;
-					
-					while(c___<s.Count && (!RetryLimited || skippedCount<5))
+					while(index<selectedIndices.Count && (!RetryLimited || skippedCount<5))
 					{
 						
-						string idx=s[c___].ToString();
-							
-						int i=Convert.ToInt32(idx);
+						int i=selectedIndices[index];
 						
 						ListViewItem item=null;
 
-						if(B=="Agricultural-Resources")	item=ExternalLinksList.Items[i];
-						else if(B=="Wind-Turbine-Simulator")	item=ErrorLinksList.Items[i];
-						else if(B=="CPSC-Consumer-Indexer")	item=InternalLinksList.Items[i];
-						else if(B==StringTable.GetString(7456))	item=OkLinksList.Items[i];
+						if(tabName=="Agricultural-Resources")	item=ExternalLinksList.Items[i];
+						else if(tabName=="Wind-Turbine-Simulator")	item=ErrorLinksList.Items[i];
+						else if(tabName=="CPSC-Consumer-Indexer")	item=InternalLinksList.Items[i];
+						else if(tabName==StringTable.GetString(7456))	item=OkLinksList.Items[i];
 						else item=RedirectLinksList.Items[i];
 
-						string l1=item.Text;
+						string number=item.Text;
 						
-						string l2=item.SubItems[1].Text;
+						string link=item.SubItems[2].Text;
 						
-						string l3=item.SubItems[2].Text;
+						string source=item.SubItems[3].Text;
 						
-						string l4=item.SubItems[3].Text;
+						char quote='\"';
+						char comma=',';
 						
-						
-						string s_dn=l1;
-						
-						int n_1=Convert.ToInt32(s_dn);
-						
-						string l_pth=l3;
-						
-						char q='\"';
-						char cm=',';
-						
-						string l_l="";
+						string line="";
 						
 						try
 						{
-							l_l+=l_l___+q+s_dn+q+cm;  //image id
+							line+=quote+number+quote+comma;  //image id
 							
-							l_l+=q+l_pth+q+cm;
+							line+=quote+link+quote+comma;
 							
-							l_l+=q+l4+q+cm;
+							line+=quote+source+quote+comma;
 						}
 						catch
 						{
-							l_l+=l_l___+q+q+cm;
-							l_l+=q.ToString()+q+cm;
-							l_l+=q.ToString()+q+cm;
+							line+=quote.ToString()+quote+comma;
+							line+=quote.ToString()+quote+comma;
+							line+=quote.ToString()+quote+comma;
 						}
 						
-						File.AppendAllText(O_I_L,"\n");
-						File.AppendAllText(O_I_L,l_l);
+						File.AppendAllText(file,"\n");
+						File.AppendAllText(file,line);
 						
 						skippedCount++;
-						c___++;
+						index++;
 					}
 					
-					string _sm_="Success!";
-					_sm_+="\n\nThe Selected Files\r\nhave been Saved to:\n"+O_D;
+					string message="Success!";
+					message+="\n\nThe Selected Files\r\nhave been Saved to:\n"+folder;
 					
-					string _crop_d=O_D;
-					TopMostMessageBox.Show(_sm_,exportFileName);
+					TopMostMessageBox.Show(message,exportFileName);
 						
 					if(RetryLimited)
 					{
-						_sm_=StringTable.GetString(13124);
-						TopMostMessageBox.Show(_sm_,exportFileName);
+						message=StringTable.GetString(13124);
+						TopMostMessageBox.Show(message,exportFileName);
 					}
 
-					if(Directory.Exists(_crop_d))
-						try{Process.Start("explorer.exe",_crop_d);}catch{}
+					if(Directory.Exists(folder))
+						try{Process.Start("explorer.exe",folder);}catch{}
 				}
 				catch(Exception Ex)
 				{
@@ -142,83 +126,71 @@ namespace HEICConverterWizard
 		}
 		void ExportSelectedLinks(object sender, EventArgs e)
 		{
-			FolderSelect.FolderSelectDialog O_f_d=new FolderSelect.FolderSelectDialog();
-			if(O_f_d.ShowDialog(Handle))
+			FolderSelect.FolderSelectDialog folderDialog=new FolderSelect.FolderSelectDialog();
+			if(folderDialog.ShowDialog(Handle))
 			{
 				try
 				{
-					string B=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
+					string date=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
 					
-					string O_d=O_f_d.FileName;
-					O_d+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+B;
+					string folder=folderDialog.FileName;
+					folder+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+date;
 					
-					var O_di=Directory.CreateDirectory(O_d);
+					Directory.CreateDirectory(folder);
 					
-					string A=mainTabControl.SelectedTab.Name;
+					string tabName=mainTabControl.SelectedTab.Name;
 					
-					string O_n__1="";
-					if(A=="Agricultural-Resources")	O_n__1="AgriculturalResources";
-					else if(A=="Wind-Turbine-Simulator")	O_n__1="Wind";
-					else if(A=="CPSC-Consumer-Indexer")	O_n__1="CPSC";
-					else if(A==StringTable.GetString(7456))	O_n__1=StringTable.GetString(1329);
-					else O_n__1="Edited";
+					string listName="";
+					if(tabName=="Agricultural-Resources")	listName="AgriculturalResources";
+					else if(tabName=="Wind-Turbine-Simulator")	listName="Wind";
+					else if(tabName=="CPSC-Consumer-Indexer")	listName="CPSC";
+					else if(tabName==StringTable.GetString(7456))	listName=StringTable.GetString(1329);
+					else listName="Edited";
 					
-					string O_i_l=O_d+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+O_n__1+StringTable.GetString(1387)+B+".csv";
+					string file=folder+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+listName+StringTable.GetString(1387)+date+".csv";
 					
-					ListView.SelectedIndexCollection s=null;
-					if(A=="Agricultural-Resources")	s=((ListView)ExternalLinksList).SelectedIndices;
-					else if(A=="Wind-Turbine-Simulator")	s=((ListView)ErrorLinksList).SelectedIndices;
-					else if(A=="CPSC-Consumer-Indexer")	s=((ListView)InternalLinksList).SelectedIndices;
-					else if(A==StringTable.GetString(7456))	s=((ListView)OkLinksList).SelectedIndices;
-					else s=((ListView)RedirectLinksList).SelectedIndices;
-					string l_l___="";
+					ListView.SelectedIndexCollection selectedIndices=null;
+					if(tabName=="Agricultural-Resources")	selectedIndices=ExternalLinksList.SelectedIndices;
+					else if(tabName=="Wind-Turbine-Simulator")	selectedIndices=ErrorLinksList.SelectedIndices;
+					else if(tabName=="CPSC-Consumer-Indexer")	selectedIndices=InternalLinksList.SelectedIndices;
+					else if(tabName==StringTable.GetString(7456))	selectedIndices=OkLinksList.SelectedIndices;
+					else selectedIndices=RedirectLinksList.SelectedIndices;
 					
-					int c_1=0;
-					while(c_1<s.Count && (!RetryLimited || skippedCount<5))
+					int index=0;
+					while(index<selectedIndices.Count && (!RetryLimited || skippedCount<5))
 					{
 						
-						string idx=s[c_1].ToString();
-						
-						int i=Convert.ToInt32(idx);
+						int i=selectedIndices[index];
 						
 						ListViewItem item=null;
-						if(A=="Agricultural-Resources")	item=ExternalLinksList.Items[i];
-						else if(A=="Wind-Turbine-Simulator")	item=ErrorLinksList.Items[i];
-						else if(A=="CPSC-Consumer-Indexer")	item=InternalLinksList.Items[i];
-						else if(A==StringTable.GetString(7456))	item=OkLinksList.Items[i];
+						if(tabName=="Agricultural-Resources")	item=ExternalLinksList.Items[i];
+						else if(tabName=="Wind-Turbine-Simulator")	item=ErrorLinksList.Items[i];
+						else if(tabName=="CPSC-Consumer-Indexer")	item=InternalLinksList.Items[i];
+						else if(tabName==StringTable.GetString(7456))	item=OkLinksList.Items[i];
 						else item=RedirectLinksList.Items[i];
 						
-						string l1=item.Text;
-						string l2=item.SubItems[1].Text;
-						string l3=item.SubItems[2].Text;
-						string l4=item.SubItems[3].Text;
+						string link=item.SubItems[2].Text;
 						
-						string s_n=l1;
-						
-						int n=Convert.ToInt32(s_n);
-						string l=l3;
-						
-						if(File.Exists(O_i_l))
-							File.AppendAllText(O_i_l,"\n");
-						File.AppendAllText(O_i_l,l);
+						if(File.Exists(file))
+							File.AppendAllText(file,"\n");
+						File.AppendAllText(file,link);
 						
 						skippedCount++;
-						c_1++;
+						index++;
 					}
-					string m="Success!";
-					m+="\n\nThe Selected Files\r\nhave been Saved to:\n"+O_d;
+					string message="Success!";
+					message+="\n\nThe Selected Files\r\nhave been Saved to:\n"+folder;
 					
-					string p=O_d;
-					var d=TopMostMessageBox.Show(m,exportFileName);
+					TopMostMessageBox.Show(message,exportFileName);
 					
 					if(RetryLimited)
 					{
-						m=StringTable.GetString(13124);
-						TopMostMessageBox.Show(m,exportFileName);
+						message=StringTable.GetString(13124);
+						TopMostMessageBox.Show(message,exportFileName);
 					}
 					
-					if(Directory.Exists(p))
-						try{Process.Start("Explorer.exe",p);}catch{}
+					if(Directory.Exists(folder))
+						try{Process.Start("Explorer.exe",folder);}catch{}
 				}
 				catch(Exception Ex)
 				{
@@ -249,11 +221,9 @@ namespace HEICConverterWizard
 		void ConfirmSuspend(object sender, EventArgs e)
 		{
 			if(suspendButton.Text == "Suspend"){
-				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
+				string message="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
 				
-				var b=MessageBoxButtons.YesNo;
-				
-				DialogResult result=MessageBox.Show(m,exportFileName,b,MessageBoxIcon.Question);
+				DialogResult result=MessageBox.Show(message,exportFileName,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					
 				if(result==DialogResult.Yes)
 				{
@@ -280,9 +250,8 @@ namespace HEICConverterWizard
 			try
 			{
 				
-				string _a;
-				var b_2=MessageBoxButtons.YesNo;
-				DialogResult result_2;
+				string message;
+				DialogResult result;
 				
 				if(conversionWorker.IsBusy)
 				{
@@ -296,20 +265,20 @@ namespace HEICConverterWizard
 					if(saveAllThread!=null)
 						saveAllThread.Suspend();
 					
-					_a="You are about to delay the selection process.\n\n"+
+					message="You are about to delay the selection process.\n\n"+
 						"After choosing yes, clicking on the resume button\n"+
 						"will continue to process your information.\n\nIf you choose no\n"+
 						"the selection process will be shutdown?";
 					
-					result_2=MessageBox.Show(_a,exportFileName,b_2,MessageBoxIcon.Question);
+					result=MessageBox.Show(message,exportFileName,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					
-					if(result_2==DialogResult.Yes)
+					if(result==DialogResult.Yes)
 						isSaving=true;
 					else
 						isSaving=false;
 					
 					//Yes keeps the thread paused until the resume button is clicked
-					if(result_2==DialogResult.Yes)
+					if(result==DialogResult.Yes)
 						saveAllRowsButton.Text="Resume";
 					else if(saveAllThread!=null)
 						saveAllThread.Resume();
@@ -327,7 +296,7 @@ namespace HEICConverterWizard
 					FolderSelect.FolderSelectDialog folderSourceDirectory=new FolderSelect.FolderSelectDialog();
 					if(folderSourceDirectory.ShowDialog(Handle))
 					{
-						strSourceDirectory=folderSourceDirectory.FileName;;
+						strSourceDirectory=folderSourceDirectory.FileName;
 
 					}
 					else
@@ -337,14 +306,14 @@ namespace HEICConverterWizard
 					
 					if(strSourceDirectory.Trim()!=string.Empty)
 					{
-						string CS_answer_0=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
-						strSourceDirectory+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+CS_answer_0;
+						string date=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
+						strSourceDirectory+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+date;
 						savedRowCount=0;
 						
 						saveMode=0;
 						if(!Directory.Exists(strSourceDirectory))
 						{
-							DirectoryInfo di_0411=Directory.CreateDirectory(strSourceDirectory);
+							Directory.CreateDirectory(strSourceDirectory);
 						}
 					
 						saveAllThread=new Thread(new ThreadStart(SaveAllLists));
@@ -356,9 +325,8 @@ namespace HEICConverterWizard
 					}
 					else
 					{
-						_a="Please wait for the process to finish!";
-						var C_answer=MessageBoxButtons.OK;
-						var O_answer=MessageBox.Show(_a,exportFileName,C_answer,MessageBoxIcon.Warning);
+						message="Please wait for the process to finish!";
+						MessageBox.Show(message,exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						
 						return;
 					}
@@ -367,7 +335,7 @@ namespace HEICConverterWizard
 			}
 			catch(Exception Ex)
 			{
-				var O_answer=MessageBox.Show(Ex.ToString());
+				MessageBox.Show(Ex.ToString());
 			}
 			
 		}
@@ -377,14 +345,13 @@ namespace HEICConverterWizard
 			try
 			{
 				
-				string _a;
-				var b_2=MessageBoxButtons.YesNo;
-				DialogResult result_2;
+				string message;
+				DialogResult result;
 				
 				if(conversionWorker.IsBusy)
 				{
 					
-					var m_a=MessageBox.Show("Please Wait For Operations to Complete!",exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					MessageBox.Show("Please Wait For Operations to Complete!",exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 					
 					return;
 				}
@@ -394,20 +361,20 @@ namespace HEICConverterWizard
 					if(saveAllThread!=null)
 						saveAllThread.Suspend();
 					
-					_a="You are about to delay the selection process.\n\n"+
+					message="You are about to delay the selection process.\n\n"+
 						"After choosing yes, clicking on the resume button\n"+
 						"will continue to process your information.\n\nIf you choose no\n"+
 						"the selection process will be shutdown?";
 					
-					result_2=MessageBox.Show(_a,exportFileName,b_2,MessageBoxIcon.Question);
+					result=MessageBox.Show(message,exportFileName,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					
-					if(result_2==DialogResult.Yes)
+					if(result==DialogResult.Yes)
 						isSaving=true;
 					else
 						isSaving=false;
 					
 					//Yes keeps the thread paused until the resume button is clicked
-					if(result_2==DialogResult.Yes)
+					if(result==DialogResult.Yes)
 						saveAllLinksButton.Text="Resume";
 					else if(saveAllThread!=null)
 						saveAllThread.Resume();
@@ -425,7 +392,7 @@ namespace HEICConverterWizard
 					FolderSelect.FolderSelectDialog folderSourceDirectory=new FolderSelect.FolderSelectDialog();
 					if(folderSourceDirectory.ShowDialog(Handle))
 					{
-						strSourceDirectory=folderSourceDirectory.FileName;;
+						strSourceDirectory=folderSourceDirectory.FileName;
 
 					}
 					else
@@ -435,15 +402,14 @@ namespace HEICConverterWizard
 					
 					if(strSourceDirectory.Trim()!=string.Empty)
 					{
-						DateTime C_answer=DateTime.Now;
-						string CS_answer_0=C_answer.ToString("ddddMMMMd hh_mmtt");
-						strSourceDirectory+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+CS_answer_0;
+						string date=DateTime.Now.ToString("ddddMMMMd hh_mmtt");
+						strSourceDirectory+=Path.DirectorySeparatorChar+"QuickIndexer-Single-Merge--"+date;
 						savedRowCount=0;
 						
 						saveMode=1;
 						if(!Directory.Exists(strSourceDirectory))
 						{
-							DirectoryInfo di_0411=Directory.CreateDirectory(strSourceDirectory);
+							Directory.CreateDirectory(strSourceDirectory);
 						}
 					
 						saveAllThread=new Thread(new ThreadStart(SaveAllLists));
@@ -456,9 +422,8 @@ namespace HEICConverterWizard
 					}
 					else
 					{
-						_a="Please wait for the process to finish!";
-						var C_answer=MessageBoxButtons.OK;
-						var O_answer=MessageBox.Show(_a,exportFileName,C_answer,MessageBoxIcon.Warning);
+						message="Please wait for the process to finish!";
+						MessageBox.Show(message,exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						
 						return;
 					}
@@ -467,7 +432,7 @@ namespace HEICConverterWizard
 			}
 			catch(Exception Ex)
 			{
-				var O_answer=MessageBox.Show(Ex.ToString());
+				MessageBox.Show(Ex.ToString());
 			}
 			
 		}
@@ -476,11 +441,9 @@ namespace HEICConverterWizard
 		void ConfirmStop(object sender, EventArgs e)
 		{
 			if(suspendButton.Text == "Suspend"){
-				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
+				string message="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
 				
-				var b=MessageBoxButtons.YesNo;
-				
-				DialogResult result=MessageBox.Show(m,exportFileName,b,MessageBoxIcon.Question);
+				DialogResult result=MessageBox.Show(message,exportFileName,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					
 				if(result==DialogResult.Yes)
 				{
@@ -503,11 +466,9 @@ namespace HEICConverterWizard
 		void ConfirmPause(object sender, EventArgs e)
 		{
 			if(suspendButton.Text == "Suspend"){
-				string m="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
+				string message="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
 				
-				var b=MessageBoxButtons.YesNo;
-				
-				DialogResult result=MessageBox.Show(m,exportFileName,b,MessageBoxIcon.Question);
+				DialogResult result=MessageBox.Show(message,exportFileName,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					
 				if(result==DialogResult.Yes)
 				{
@@ -550,31 +511,31 @@ namespace HEICConverterWizard
 				
 				for(int k=0;k<lists.Length && isSaving && !IsStopped;k++)
 				{
-					string O_I_L=strSourceDirectory+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+pages[k].Name+".csv";
+					string file=strSourceDirectory+Path.DirectorySeparatorChar+StringTable.GetString(1366)+StringTable.GetString(1387)+pages[k].Name+".csv";
 					
-					StringBuilder l_l=new StringBuilder();
+					StringBuilder text=new StringBuilder();
 					if(saveMode==0)
-						l_l.Append("\"ImageID\",\"ImageURI\",\"ImageURL\",\"DownloadName\"");
+						text.Append("\"ImageID\",\"ImageURI\",\"ImageURL\",\"DownloadName\"");
 					
-					char q='\"';
-					char cm=',';
+					char quote='\"';
+					char comma=',';
 					
 					foreach(ListViewItem item in rows[k])
 					{
 						if(!isSaving || IsStopped) break;
 						
-						if(l_l.Length>0)
-							l_l.Append("\n");
+						if(text.Length>0)
+							text.Append("\n");
 						
 						if(saveMode==0)
-							l_l.Append(q+item.Text+q+cm+q+item.SubItems[2].Text+q+cm+q+item.SubItems[3].Text+q+cm);
+							text.Append(quote+item.Text+quote+comma+quote+item.SubItems[2].Text+quote+comma+quote+item.SubItems[3].Text+quote+comma);
 						else
-							l_l.Append(item.SubItems[2].Text);
+							text.Append(item.SubItems[2].Text);
 						
 						savedRowCount++;
 					}
 					
-					File.WriteAllText(O_I_L,l_l.ToString());
+					File.WriteAllText(file,text.ToString());
 				}
 			}
 			catch(Exception Ex)
@@ -591,9 +552,9 @@ namespace HEICConverterWizard
 				saveAllRowsButton.Enabled=true;
 				saveAllLinksButton.Enabled=true;
 				
-				string _sm_=error??"Success!";
-				_sm_+="\n\n"+savedRowCount+" Rows\r\nhave been Saved to:\n"+strSourceDirectory;
-				TopMostMessageBox.Show(_sm_,exportFileName);
+				string message=error??"Success!";
+				message+="\n\n"+savedRowCount+" Rows\r\nhave been Saved to:\n"+strSourceDirectory;
+				TopMostMessageBox.Show(message,exportFileName);
 			}));
 		}
 		
