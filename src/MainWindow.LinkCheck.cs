@@ -12,62 +12,62 @@ namespace HEICConverterWizard
 {
 	public partial class MainWindow : Form
 	{
-        void AddInternalLinkRow(string strLink, string strSource, int statusCode, bool crawler)
+        void AddInternalLinkRow(string strLink, string strSource, int statusCode, bool noFollow)
         {
             try
             {
                 if (InternalLinksList.InvokeRequired == false)
                 {
-                    int num = ExternalLinksList.Items.Count;
-                    int num2 = InternalLinksList.Items.Count + 1;
-                    string nf = string.Empty;
-                    System.Drawing.Image nfImg = null;
+                    int externalCount = ExternalLinksList.Items.Count;
+                    int internalNumber = InternalLinksList.Items.Count + 1;
+                    string noFollowText = string.Empty;
+                    System.Drawing.Image noFollowImage = null;
 
-                    if (crawler == true)
+                    if (noFollow == true)
                     {
-                        nf = "HEIC";
-                        nfImg = StatusImages.Images[3];
+                        noFollowText = "HEIC";
+                        noFollowImage = StatusImages.Images[3];
                     }
 
-                    System.Drawing.Image iImg = StatusImages.Images[6];
+                    System.Drawing.Image statusImage = StatusImages.Images[6];
                     if (statusCode.ToString().StartsWith("2"))
                     {
-                        iImg = StatusImages.Images[1];
+                        statusImage = StatusImages.Images[1];
                     }
 
                     InternalLinksList.AddObjects(new List<ListColumns>
                     {
                         new ListColumns {
-                            No = num2,
+                            No = internalNumber,
                             Status_Code = statusCode.ToString(),
                             Link = strLink,
                             Source_URL = strSource,
-                            NoFollow_Link = nf,
-                            ImageLink = iImg,
+                            NoFollow_Link = noFollowText,
+                            ImageLink = statusImage,
                             ImageSource_URL = StatusImages.Images[2],
-                            ImageNoFollow_Link = nfImg
+                            ImageNoFollow_Link = noFollowImage
                         }
                     });
 
-                    InternalCountLabel.Text = num2 + " INTERNAL LINKS";
+                    InternalCountLabel.Text = internalNumber + " INTERNAL LINKS";
 
                     if (statusCode.ToString().StartsWith("2"))
                     {
-                        int nolinks = OkLinksList.Items.Count + 1;
-                        nf = string.Empty;
-                        if (crawler == true) nf = "HEIC";
+                        int number = OkLinksList.Items.Count + 1;
+                        noFollowText = string.Empty;
+                        if (noFollow == true) noFollowText = "HEIC";
 
                         OkLinksList.AddObjects(new List<ListColumns>
                         {
                             new ListColumns {
-                                No = nolinks,
+                                No = number,
                                 Status_Code = statusCode.ToString(),
                                 Link = strLink,
                                 Source_URL = strSource,
-                                NoFollow_Link = nf,
-                                ImageLink = iImg,
+                                NoFollow_Link = noFollowText,
+                                ImageLink = statusImage,
                                 ImageSource_URL = StatusImages.Images[2],
-                                ImageNoFollow_Link = nfImg
+                                ImageNoFollow_Link = noFollowImage
                             }
                         });
 
@@ -75,36 +75,36 @@ namespace HEICConverterWizard
                     }
                     else if (statusCode.ToString().StartsWith("3"))
                     {
-                        int nolinks = RedirectLinksList.Items.Count + 1;
-                        nf = string.Empty;
-                        if (crawler == true) nf = "HEIC";
+                        int number = RedirectLinksList.Items.Count + 1;
+                        noFollowText = string.Empty;
+                        if (noFollow == true) noFollowText = "HEIC";
 
                         RedirectLinksList.AddObjects(new List<ListColumns>
                         {
                             new ListColumns {
-                                No = nolinks,
+                                No = number,
                                 Status_Code = statusCode.ToString(),
                                 Link = strLink,
                                 Source_URL = strSource,
-                                NoFollow_Link = nf,
-                                ImageLink = iImg,
+                                NoFollow_Link = noFollowText,
+                                ImageLink = statusImage,
                                 ImageSource_URL = StatusImages.Images[2],
-                                ImageNoFollow_Link = nfImg
+                                ImageNoFollow_Link = noFollowImage
                             }
                         });
 
                         RedirectCountLabel.Text = RedirectLinksList.Items.Count + " INTERNAL LINKS";
                     }
 
-                    ResultsChart.Series["統計項目"].Points[0].Label = num.ToString();
+                    ResultsChart.Series["統計項目"].Points[0].Label = externalCount.ToString();
                     ResultsChart.Series["統計項目"].Points[1].Label = ErrorLinksList.Items.Count.ToString();
-                    ResultsChart.Series["統計項目"].Points[2].Label = num2.ToString();
+                    ResultsChart.Series["統計項目"].Points[2].Label = internalNumber.ToString();
                     ResultsChart.Series["統計項目"].Points[3].Label = OkLinksList.Items.Count.ToString();
                     ResultsChart.Series["統計項目"].Points[4].Label = RedirectLinksList.Items.Count.ToString();
                 }
                 else
                 {
-                    Invoke(new AddInternalLinkRowHandler(AddInternalLinkRow), new object[] { strLink, strSource, statusCode, crawler });
+                    Invoke(new AddInternalLinkRowHandler(AddInternalLinkRow), new object[] { strLink, strSource, statusCode, noFollow });
                 }
             }
             catch
@@ -114,10 +114,10 @@ namespace HEICConverterWizard
 
 		private static int GetResponseStatus(WebClient client, out string statusDescription)
 		{
-			FieldInfo field = ((object)client).GetType().GetField("_webResponse", BindingFlags.Instance | BindingFlags.NonPublic);
-			if (field != (FieldInfo)null)
+			FieldInfo field = client.GetType().GetField("_webResponse", BindingFlags.Instance | BindingFlags.NonPublic);
+			if (field != null)
 			{
-				HttpWebResponse response = field.GetValue((object)client) as HttpWebResponse;
+				HttpWebResponse response = field.GetValue(client) as HttpWebResponse;
 				if (response != null)
 				{
 					statusDescription = response.StatusDescription;
@@ -138,37 +138,37 @@ namespace HEICConverterWizard
                 //Loaded from the HtmlAgilityPack nuget package
                 HtmlAgilityPack.HtmlDocument htmlDocument = new HtmlAgilityPack.HtmlDocument();
 				htmlDocument.LoadHtml(htmlSource);
-				List<string> list = new List<string>();
-				foreach (HtmlNode item in htmlDocument.DocumentNode.SelectNodes("//a[@href]"))
+				List<string> links = new List<string>();
+				foreach (HtmlNode node in htmlDocument.DocumentNode.SelectNodes("//a[@href]"))
 				{
-					string text = "";
+					string href = "";
 
                     try
                     {
-                        text = item.Attributes["href"].Value;
+                        href = node.Attributes["href"].Value;
                     }
                     catch
                     {
-                        text = item.Attributes["HREF"].Value;
+                        href = node.Attributes["HREF"].Value;
                     }
 
-                    if (!list.Contains(text) && !strURLList.Contains(text))
+                    if (!links.Contains(href) && !strURLList.Contains(href))
                     {
                         #region Link Clean
-                        offset.Add(item.Line);
+                        offset.Add(node.Line);
 
                         try
                         {
-                            list.Add(item.Attributes["href"].Value);
+                            links.Add(node.Attributes["href"].Value);
                         }
                         catch
                         {
-                            list.Add(item.Attributes["HREF"].Value);
+                            links.Add(node.Attributes["HREF"].Value);
                         }
                         #endregion
                     }
 				}
-                return list;
+                return links;
 			}
 			catch (System.Exception)
 			{
@@ -176,13 +176,13 @@ namespace HEICConverterWizard
 			}
 		}
 
-		private string GetLine(string sit, int counter)
+		private string GetLine(string page, int lineNumber)
 		{
-			string text = sit.Replace("Line content: \n", "");
-			string[] array = text.Split('\n');
-			if (array.Length >= counter)
+			string content = page.Replace("Line content: \n", "");
+			string[] lines = content.Split('\n');
+			if (lines.Length >= lineNumber)
 			{
-				return array[counter - 1];
+				return lines[lineNumber - 1];
 			}
 			return null;
 		}
@@ -197,11 +197,11 @@ namespace HEICConverterWizard
 		{
             try
             {
-                Thread thread = null;
-                Thread thread2 = null;
-                int num = 0;
-                int num2 = 0;
-                while (num2 < LinkUrls.Count)
+                Thread firstThread = null;
+                Thread secondThread = null;
+                int statusCounter = 0;
+                int index = 0;
+                while (index < LinkUrls.Count)
                 {
                     if (!((RetryLimited ? RetryCount < 100 : true) && (ExtendedRetries || RetryCount < 500) && !IsStopped))
                     {
@@ -209,59 +209,54 @@ namespace HEICConverterWizard
                     }
                     try
                     {
-                        if (num == 0)
+                        if (statusCounter == 0)
                         {
-                            SetStatusText(num2 + 1 + " of " + LinkUrls.Count);
+                            SetStatusText(index + 1 + " of " + LinkUrls.Count);
                         }
                         else
                         {
-                            num++;
-                            if (num >= 25) num = 0;
+                            statusCounter++;
+                            if (statusCounter >= 25) statusCounter = 0;
                         }
                     }
                     catch { }
                     try
                     {
-                        ThreadStart threadStart = null;
-                        ThreadStart threadStart2 = null;
-
-                        string strDomain = LinkUrls[num2];
-                        string sourceUrl = LinkSources[num2];
-                        string linkText = LinkTexts[num2];
-                        string altText = LinkAltTexts[num2];
-                        bool noFollow = LinkNoFollowFlags[num2];
-                        bool imageLink = LinkImageFlags[num2];
+                        string link = LinkUrls[index];
+                        string sourceUrl = LinkSources[index];
+                        string linkText = LinkTexts[index];
+                        string altText = LinkAltTexts[index];
+                        bool noFollow = LinkNoFollowFlags[index];
+                        bool imageLink = LinkImageFlags[index];
 
                         try
                         {
-                            if (thread != null && thread.IsAlive && thread2 != null && thread2.IsAlive)
+                            if (firstThread != null && firstThread.IsAlive && secondThread != null && secondThread.IsAlive)
                             {
-                                thread.Join();
+                                firstThread.Join();
                             }
                         }
                         catch { }
                         try
                         {
-                            if (thread != null && thread.IsAlive)
+                            if (firstThread != null && firstThread.IsAlive)
                             {
-                                if (threadStart == null) threadStart = delegate
+                                secondThread = new Thread(delegate()
                                 {
-                                    CheckLink(strDomain, sourceUrl, linkText, altText, noFollow, imageLink);
-                                };
-                                thread2 = new Thread(threadStart);
-                                thread2.Start();
+                                    CheckLink(link, sourceUrl, linkText, altText, noFollow, imageLink);
+                                });
+                                secondThread.Start();
                             }
                             else
                             {
-                                if (threadStart2 == null) threadStart2 = delegate
+                                firstThread = new Thread(delegate()
                                 {
-                                    CheckLink(strDomain, sourceUrl, linkText, altText, noFollow, imageLink);
-                                };
-                                thread = new Thread(threadStart2);
-                                thread.Start();
-                                if (num2 == LinkUrls.Count - 1)
+                                    CheckLink(link, sourceUrl, linkText, altText, noFollow, imageLink);
+                                });
+                                firstThread.Start();
+                                if (index == LinkUrls.Count - 1)
                                 {
-                                    thread.Join();
+                                    firstThread.Join();
                                 }
                             }
                         }
@@ -274,14 +269,14 @@ namespace HEICConverterWizard
                     {
 
                     }
-                    num2++;
+                    index++;
                     //The checks still running may add links: wait for them before the loop tests the count
-                    if (num2 == LinkUrls.Count)
+                    if (index == LinkUrls.Count)
                     {
                         try
                         {
-                            if (thread != null && thread.IsAlive) thread.Join();
-                            if (thread2 != null && thread2.IsAlive) thread2.Join();
+                            if (firstThread != null && firstThread.IsAlive) firstThread.Join();
+                            if (secondThread != null && secondThread.IsAlive) secondThread.Join();
                         }
                         catch { }
                     }
@@ -289,12 +284,12 @@ namespace HEICConverterWizard
                 //Fail safe
                 try
                 {
-                    if (thread != null && thread.IsAlive) thread.Join();
+                    if (firstThread != null && firstThread.IsAlive) firstThread.Join();
                 }
                 catch { }
                 try
                 {
-                    if (thread2 != null && thread2.IsAlive) thread2.Join();
+                    if (secondThread != null && secondThread.IsAlive) secondThread.Join();
                 }
                 catch { }
 
