@@ -12,74 +12,74 @@ namespace HEICConverterWizard
 {
     public partial class MainWindow : Form
     {
-		private void ScanDirectory(string str, TreeNode parent)
+		private void ScanDirectory(string folder, TreeNode parent)
 		{
 			try
 			{
-				string strFolder = string.Empty;
+				string path = string.Empty;
 
-				string[] files = Directory.GetFiles(str, "*.*", SearchOption.TopDirectoryOnly);
+				string[] files = Directory.GetFiles(folder, "*.*", SearchOption.TopDirectoryOnly);
 				for (int u = 0; u < files.Length; u++)
 				{
 					if (IsStopped == true) break;
 
-					strFolder = files[u];
-					if (strFolder.ToLower().EndsWith(".heic"))
+					path = files[u];
+					if (path.ToLower().EndsWith(".heic"))
 					{
 						string filename = string.Empty;
-						int iPos = strFolder.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+						int iPos = path.LastIndexOf(Path.DirectorySeparatorChar);
 						if (iPos != -1)
 						{
-							filename = strFolder.ToString().Substring(iPos + 1);
+							filename = path.Substring(iPos + 1);
 						}
 
 						this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), parent, filename, 26, 26);
 					}
 				}
 
-				strFolder = string.Empty;
+				path = string.Empty;
 
 				//Recursively search and add sub directories
 				string[] directories =
-				Directory.GetDirectories(str, "*.*", SearchOption.TopDirectoryOnly);
+				Directory.GetDirectories(folder, "*.*", SearchOption.TopDirectoryOnly);
 				for (int i = 0; i < directories.Length; i++)
 				{
 					if (IsStopped == true) break;
 
-					strFolder = directories[i];
+					path = directories[i];
 
 					string directory = string.Empty;
-					int iPos = strFolder.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+					int iPos = path.LastIndexOf(Path.DirectorySeparatorChar);
 					if (iPos != -1)
 					{
-						directory = strFolder.ToString().Substring(iPos + 1);
+						directory = path.Substring(iPos + 1);
 					}
 
 					
 					try
 					{
-						files = Directory.GetFiles(strFolder, "*.*", SearchOption.AllDirectories);
+						files = Directory.GetFiles(path, "*.*", SearchOption.AllDirectories);
 						if (files.Length > 0)
 						{
-							bool belowContent = false;
+							bool heicBelow = false;
 							for (int j = 0; j < files.Length; j++)
 							{
 								if (IsStopped == true) break;
 
-								string fileLower = files[j];
-								if (fileLower.ToLower().EndsWith(".heic"))
+								string file = files[j];
+								if (file.ToLower().EndsWith(".heic"))
 								{
-									belowContent = true;
+									heicBelow = true;
 									break;
 								}
 							}
 
-							if (belowContent == true)
+							if (heicBelow == true)
 							{
 								this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), parent, directory, 2, 2);
 
 								//Recursively search and add sub directories
-								ScanDirectory(strFolder, addedNode);
+								ScanDirectory(path, addedNode);
 							}
 						}
 					}
@@ -99,47 +99,47 @@ namespace HEICConverterWizard
 		{
 			try
 			{
-				TreeNode par = null;
+				TreeNode parent = null;
 
 				if (fromFileDialog == false)
 				{
 					this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), null, Environment.MachineName, 0, 0);
-					par = addedNode;
-					this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), par, strSourceDirectory, 2,2);
-					par = addedNode;
+					parent = addedNode;
+					this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), parent, strSourceDirectory, 2,2);
+					parent = addedNode;
 
-					ScanDirectory(directoryTextBox.Text, par);
+					ScanDirectory(directoryTextBox.Text, parent);
 					FinalizeTree();
 				}
 				else
 				{
-					string filename1 = string.Empty;
-					string[] f = heicOpenFileDialog.FileNames;
-					int fcount = f.Length;
-					if (f.Length > 0)
+					string path = string.Empty;
+					string[] files = heicOpenFileDialog.FileNames;
+					int fileCount = files.Length;
+					if (files.Length > 0)
 					{
 						string fileLocation = string.Empty;
 
-						int iPos = f[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+						int iPos = files[0].LastIndexOf(Path.DirectorySeparatorChar);
 						if (iPos != -1)
 						{
-							fileLocation = f[0].ToString().Substring(0, iPos + 1);
-							strSourceDirectory = f[0].ToString().Substring(0, iPos);
+							fileLocation = files[0].Substring(0, iPos + 1);
+							strSourceDirectory = files[0].Substring(0, iPos);
 
 							this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), null, Environment.MachineName, 0, 0);
-							par = addedNode;
-							this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), par, strSourceDirectory, 2, 2);
-							par = addedNode;
+							parent = addedNode;
+							this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), parent, strSourceDirectory, 2, 2);
+							parent = addedNode;
 
-							for (int i = 0; i < fcount; i++)
+							for (int i = 0; i < fileCount; i++)
 							{
-								filename1 = f[i];
+								path = files[i];
 
 								string filename = string.Empty;
-								iPos = filename1.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+								iPos = path.LastIndexOf(Path.DirectorySeparatorChar);
 								if (iPos != -1)
 								{
-									filename = filename1.ToString().Substring(iPos + 1);
+									filename = path.Substring(iPos + 1);
 								}
 
 								if (filename.Length > 5)
@@ -149,11 +149,11 @@ namespace HEICConverterWizard
 										filename = filename.Replace(".heic", "");
 								}
 
-								this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), par, filename, 26, 26);
+								this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), parent, filename, 26, 26);
 							}
 						}
 
-						heicOpenFileDialog.FileName = f[0];
+						heicOpenFileDialog.FileName = files[0];
 
 						currentMessage = heicOpenFileDialog.FileName;
 
@@ -205,17 +205,17 @@ namespace HEICConverterWizard
 			}			
 		}
 
-		private void SetStatusText(string filename2)
+		private void SetStatusText(string text)
 		{
 			try
 			{
 				if (!statusTextLabel.InvokeRequired)
 				{
-					statusTextLabel.Text = "Working on " + filename2 + " ...";
+					statusTextLabel.Text = "Working on " + text + " ...";
 				}
 				else
 				{
-					this.Invoke(new SetStatusTextHandler(SetStatusText), new object[] { filename2 });
+					this.Invoke(new SetStatusTextHandler(SetStatusText), new object[] { text });
 				}
 			}
 			catch
@@ -224,34 +224,34 @@ namespace HEICConverterWizard
 			}
 		}
 
-		private void UpdateCounts(string filename1)
+		private void UpdateCounts(string link)
 		{
 			try
 			{
 				if (!ExternalLinksList.InvokeRequired)
 				{
-					int no1 = ExternalLinksList.Items.Count;
-					int no2 = ErrorLinksList.Items.Count;
-					int no3 = InternalLinksList.Items.Count;
+					int externalCount = ExternalLinksList.Items.Count;
+					int errorCount = ErrorLinksList.Items.Count;
+					int internalCount = InternalLinksList.Items.Count;
 
-					int no4 = OkLinksList.Items.Count;
-					int no5 = RedirectLinksList.Items.Count;
+					int okCount = OkLinksList.Items.Count;
+					int redirectCount = RedirectLinksList.Items.Count;
 					
-					RetryCount = no1 + no3;
+					RetryCount = externalCount + internalCount;
 
 					possibleErrorsLabel.Text = RetryCount.ToString() + " possible errors(s)";
 					summaryTotalLabel.Text = RetryCount.ToString();
-					summaryErrorLabel.Text = no2.ToString();
-					summaryInternalLabel.Text = no3.ToString();
-					summaryExternalLabel.Text = no1.ToString();
+					summaryErrorLabel.Text = errorCount.ToString();
+					summaryInternalLabel.Text = internalCount.ToString();
+					summaryExternalLabel.Text = externalCount.ToString();
 
-					summaryOkLabel.Text = no4.ToString();
-					summaryRedirectLabel.Text = no5.ToString();
+					summaryOkLabel.Text = okCount.ToString();
+					summaryRedirectLabel.Text = redirectCount.ToString();
 				
 				}
 				else
 				{
-					this.Invoke(new UpdateCountsHandler(UpdateCounts), new object[] { filename1 });
+					this.Invoke(new UpdateCountsHandler(UpdateCounts), new object[] { link });
 				}
 			}
 			catch(Exception e)
@@ -260,188 +260,188 @@ namespace HEICConverterWizard
 			}
 		}
 
-		private void AddExternalLinkRow(string strLink2, string strUrl, int iStatusCode1, bool noFollow2, bool pageLink2, bool htmlAttrib, bool robotsText)
+		private void AddExternalLinkRow(string strLink, string strSource, int statusCode, bool noFollow, bool isBroken, bool isHtml, bool hasTarget)
 		{
 			try
 			{
 				if (!this.ExternalLinksList.InvokeRequired)
 				{
-					int iCount1 = ExternalLinksList.Items.Count + 1;
-					int iCount2 = InternalLinksList.Items.Count;
+					int number = ExternalLinksList.Items.Count + 1;
+					int internalCount = InternalLinksList.Items.Count;
 
-					string noFollow = string.Empty;
-					System.Drawing.Image img5 = null;
+					string noFollowText = string.Empty;
+					System.Drawing.Image noFollowImage = null;
 
-					if (noFollow2 == true)
+					if (noFollow == true)
 					{
-						noFollow = "Yes";
-						img5 = StatusImages.Images[3];
+						noFollowText = "Yes";
+						noFollowImage = StatusImages.Images[3];
 					}
 
 					string indexable = string.Empty;
-					System.Drawing.Image img7 = null;
+					System.Drawing.Image indexableImage = null;
 
-					if (htmlAttrib == true)
+					if (isHtml == true)
 					{
-						img7 = StatusImages.Images[4];
+						indexableImage = StatusImages.Images[4];
 						indexable = "";
 					}
 					else
 					{
-						img7 = StatusImages.Images[5];
+						indexableImage = StatusImages.Images[5];
 						indexable = "No";
 					}
 
 					//set default image
-					System.Drawing.Image imgDef1 = StatusImages.Images[0];
+					System.Drawing.Image statusImage = StatusImages.Images[0];
 
-					if (iStatusCode1.ToString().StartsWith("2") == true)
+					if (statusCode.ToString().StartsWith("2") == true)
 					{
-						imgDef1 = StatusImages.Images[1];
+						statusImage = StatusImages.Images[1];
 					}
 
-					List<ListColumns> rows1 = new List<ListColumns>();
-					rows1.Add(new ListColumns
+					List<ListColumns> rows = new List<ListColumns>();
+					rows.Add(new ListColumns
 					{
-						No = iCount1,
-						Status_Code = iStatusCode1.ToString(),
-						Link = strLink2,
-						Source_URL = strUrl,
-						NoFollow_Link = noFollow,
-						ImageLink = imgDef1,
+						No = number,
+						Status_Code = statusCode.ToString(),
+						Link = strLink,
+						Source_URL = strSource,
+						NoFollow_Link = noFollowText,
+						ImageLink = statusImage,
 						Indexable = indexable,
 						ImageSource_URL = StatusImages.Images[2],
-						ImageNoFollow_Link = img5,
-						ImageIndexable = img7
+						ImageNoFollow_Link = noFollowImage,
+						ImageIndexable = indexableImage
 					});
 
-					ExternalLinksList.AddObjects(rows1);
+					ExternalLinksList.AddObjects(rows);
 
 										
-					ExternalCountLabel.Text = iCount1.ToString() + " Links";
+					ExternalCountLabel.Text = number.ToString() + " Links";
 
-					if (pageLink2 == true)
+					if (isBroken == true)
 					{
-						int itemCount = ErrorLinksList.Items.Count + 1;
+						int errorNumber = ErrorLinksList.Items.Count + 1;
 
-						string noFollow1 = string.Empty;
-						System.Drawing.Image imgErr1 = null;
+						string errorNoFollowText = string.Empty;
+						System.Drawing.Image errorNoFollowImage = null;
 
-						if (noFollow2 == true)
+						if (noFollow == true)
 						{
-							noFollow1 = "Yes";
-							imgErr1 = StatusImages.Images[3];
+							errorNoFollowText = "Yes";
+							errorNoFollowImage = StatusImages.Images[3];
 						}
 
-						string indexable1 = string.Empty;
-						System.Drawing.Image img9 = null;
+						string errorIndexable = string.Empty;
+						System.Drawing.Image errorIndexableImage = null;
 
-						if (htmlAttrib == true)
+						if (isHtml == true)
 						{
-							img9 = StatusImages.Images[4];
-							indexable1 = "";
+							errorIndexableImage = StatusImages.Images[4];
+							errorIndexable = "";
 						}
 						else
 						{
-							img9 = StatusImages.Images[5];
-							indexable1 = "No";
+							errorIndexableImage = StatusImages.Images[5];
+							errorIndexable = "No";
 						}
 
-						string strTarget1 = string.Empty;
-						System.Drawing.Image img10 = null;
+						string target = string.Empty;
+						System.Drawing.Image targetImage = null;
 
-						if (robotsText == true)
+						if (hasTarget == true)
 						{
-							strTarget1 = "Yes";
-							img10 = StatusImages.Images[6];
+							target = "Yes";
+							targetImage = StatusImages.Images[6];
 						}
 						
-						List<ListColumns> rows9 = new List<ListColumns>();
-						rows9.Add(new ListColumns
+						List<ListColumns> errorRows = new List<ListColumns>();
+						errorRows.Add(new ListColumns
 						{
-							No = itemCount,
-							Status_Code = iStatusCode1.ToString(),
-							Link = strLink2,
-							Source_URL = strUrl,
-							NoFollow_Link = noFollow1,
-							ImageLink = imgDef1,
-							Indexable = indexable1,
-							Target = strTarget1,
+							No = errorNumber,
+							Status_Code = statusCode.ToString(),
+							Link = strLink,
+							Source_URL = strSource,
+							NoFollow_Link = errorNoFollowText,
+							ImageLink = statusImage,
+							Indexable = errorIndexable,
+							Target = target,
 							ImageSource_URL = StatusImages.Images[2],
-							ImageNoFollow_Link = imgErr1,
-							ImageIndexable = img9,
-							ImageTarget = img10
+							ImageNoFollow_Link = errorNoFollowImage,
+							ImageIndexable = errorIndexableImage,
+							ImageTarget = targetImage
 						});
 
-						ErrorLinksList.AddObjects(rows9);
+						ErrorLinksList.AddObjects(errorRows);
 
 						ErrorCountLabel.Text = ErrorLinksList.Items.Count.ToString() + " Links";
 					}
 
-					if (iStatusCode1.ToString().StartsWith("2") == true)
+					if (statusCode.ToString().StartsWith("2") == true)
 					{
-						int iCount3 = OkLinksList.Items.Count + 1;
+						int okNumber = OkLinksList.Items.Count + 1;
 
-						string noFollow3 = string.Empty;
-						System.Drawing.Image img8 = null;
+						string okNoFollowText = string.Empty;
+						System.Drawing.Image okNoFollowImage = null;
 
-						if (noFollow2 == true)
+						if (noFollow == true)
 						{
-							noFollow3 = "Yes";
-							img8 = StatusImages.Images[3];
+							okNoFollowText = "Yes";
+							okNoFollowImage = StatusImages.Images[3];
 						}
 
-						List<ListColumns> rows8 = new List<ListColumns>();
-						rows8.Add(new ListColumns
+						List<ListColumns> okRows = new List<ListColumns>();
+						okRows.Add(new ListColumns
 						{
-							No = iCount3,
-							Status_Code = iStatusCode1.ToString(),
-							Link = strLink2,
-							Source_URL = strUrl,
-							NoFollow_Link = noFollow3,
-							ImageLink = imgDef1,
+							No = okNumber,
+							Status_Code = statusCode.ToString(),
+							Link = strLink,
+							Source_URL = strSource,
+							NoFollow_Link = okNoFollowText,
+							ImageLink = statusImage,
 							ImageSource_URL = StatusImages.Images[2],
-							ImageNoFollow_Link = img8
+							ImageNoFollow_Link = okNoFollowImage
 						});
 
-						OkLinksList.AddObjects(rows8);
+						OkLinksList.AddObjects(okRows);
 
 						OkCountLabel.Text = OkLinksList.Items.Count.ToString() + " Links";
 					}
 					else
-						if (iStatusCode1.ToString().StartsWith("3") == true)
+						if (statusCode.ToString().StartsWith("3") == true)
 						{
-							int iCount4 = RedirectLinksList.Items.Count + 1;
+							int redirectNumber = RedirectLinksList.Items.Count + 1;
 
-							string noFollow4 = string.Empty;
-							System.Drawing.Image img11 = null;
+							string redirectNoFollowText = string.Empty;
+							System.Drawing.Image redirectNoFollowImage = null;
 
-							if (noFollow2 == true)
+							if (noFollow == true)
 							{
-								noFollow4 = "Yes";
-								img11 = StatusImages.Images[3];
+								redirectNoFollowText = "Yes";
+								redirectNoFollowImage = StatusImages.Images[3];
 							}
 
-							List<ListColumns> rows10 = new List<ListColumns>();
-							rows10.Add(new ListColumns
+							List<ListColumns> redirectRows = new List<ListColumns>();
+							redirectRows.Add(new ListColumns
 							{
-								No = iCount4,
-								Status_Code = iStatusCode1.ToString(),
-								Link = strLink2,
-								Source_URL = strUrl,
-								NoFollow_Link = noFollow4,
-								ImageLink = imgDef1,
+								No = redirectNumber,
+								Status_Code = statusCode.ToString(),
+								Link = strLink,
+								Source_URL = strSource,
+								NoFollow_Link = redirectNoFollowText,
+								ImageLink = statusImage,
 								ImageSource_URL = StatusImages.Images[2],
-								ImageNoFollow_Link = img11
+								ImageNoFollow_Link = redirectNoFollowImage
 							});
 
-							RedirectLinksList.AddObjects(rows10);
+							RedirectLinksList.AddObjects(redirectRows);
 							RedirectCountLabel.Text = RedirectLinksList.Items.Count.ToString() + " Links";
 						}
 
-					ResultsChart.Series["統計項目"].Points[0].Label = iCount1.ToString();
+					ResultsChart.Series["統計項目"].Points[0].Label = number.ToString();
 					ResultsChart.Series["統計項目"].Points[1].Label = ErrorLinksList.Items.Count.ToString();
-					ResultsChart.Series["統計項目"].Points[2].Label = iCount2.ToString();
+					ResultsChart.Series["統計項目"].Points[2].Label = internalCount.ToString();
 
 					ResultsChart.Series["統計項目"].Points[3].Label = OkLinksList.Items.Count.ToString();
 
@@ -450,7 +450,7 @@ namespace HEICConverterWizard
 				}
 				else
 				{
-					this.Invoke(new AddExternalLinkRowHandler(AddExternalLinkRow), new object[] { strLink2, strUrl, iStatusCode1, noFollow2, pageLink2, htmlAttrib, robotsText });
+					this.Invoke(new AddExternalLinkRowHandler(AddExternalLinkRow), new object[] { strLink, strSource, statusCode, noFollow, isBroken, isHtml, hasTarget });
 				}
 			}
 			catch (Exception ex)
@@ -461,9 +461,9 @@ namespace HEICConverterWizard
 
 		private delegate void AddTreeNodeHandler(TreeNode parent, string text, int imageIndex, int selectedImageIndex);
 		private delegate void FinalizeTreeHandler();
-		private delegate void SetStatusTextHandler(string filename2);
-		private delegate void UpdateCountsHandler(string filename1);
-		private delegate void AddExternalLinkRowHandler(string strLink2, string strUrl, int iStatusCode1, bool noFollow2, bool pageLink2, bool htmlAttrib, bool robotsText);
+		private delegate void SetStatusTextHandler(string text);
+		private delegate void UpdateCountsHandler(string link);
+		private delegate void AddExternalLinkRowHandler(string strLink, string strSource, int statusCode, bool noFollow, bool isBroken, bool isHtml, bool hasTarget);
 
 		private void AddTreeNode(TreeNode parent, string text, int imageIndex, int selectedImageIndex)
 		{
