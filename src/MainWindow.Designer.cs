@@ -104,7 +104,7 @@ namespace HEICConverterWizard
             this.saveRowsMenuItem = new ToolStripMenuItem();
             this.saveLinksMenuItem = new ToolStripMenuItem();
             this.StatusImages = new ImageList(this.components);
-            this.conversionWorker = new System.ComponentModel.BackgroundWorker();
+            this.saveWorker = new System.ComponentModel.BackgroundWorker();
             this.mainTabControl.SuspendLayout();
             this.SuspendLayout();
             // 

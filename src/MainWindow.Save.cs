@@ -253,7 +253,7 @@ namespace HEICConverterWizard
 				string message;
 				DialogResult result;
 				
-				if(conversionWorker.IsBusy)
+				if(saveWorker.IsBusy)
 				{
 					MessageBox.Show("Please Wait For Operations to Complete!",exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 					
@@ -348,7 +348,7 @@ namespace HEICConverterWizard
 				string message;
 				DialogResult result;
 				
-				if(conversionWorker.IsBusy)
+				if(saveWorker.IsBusy)
 				{
 					
 					MessageBox.Show("Please Wait For Operations to Complete!",exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);

@@ -84,7 +84,7 @@ namespace HEICConverterWizard
         private Button cancelButton;
         private Label pathLabel;
         private ProgressBar scanProgressBar;
-        private BackgroundWorker conversionWorker;
+        private BackgroundWorker saveWorker;
         private OpenFileDialog heicOpenFileDialog;
         private Label fileCountLabel;
         private Button addFilesButton;
