@@ -306,7 +306,7 @@ namespace HEICConverterWizard
 		{
 			if (addressTextBox.Text.Trim() == string.Empty)
 			{
-				MessageBox.Show("Please enter the address of a website!", exportFileName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show("Please enter the address of a website!", messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
 

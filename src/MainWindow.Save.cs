@@ -104,12 +104,12 @@ namespace HEICConverterWizard
 					string message="Success!";
 					message+="\n\nThe Selected Files\r\nhave been Saved to:\n"+folder;
 					
-					TopMostMessageBox.Show(message,exportFileName);
+					TopMostMessageBox.Show(message,messageCaption);
 						
 					if(RetryLimited)
 					{
 						message=StringTable.GetString(13124);
-						TopMostMessageBox.Show(message,exportFileName);
+						TopMostMessageBox.Show(message,messageCaption);
 					}
 
 					if(Directory.Exists(folder))
@@ -117,7 +117,7 @@ namespace HEICConverterWizard
 				}
 				catch(Exception Ex)
 				{
-					MessageBox.Show(Ex.Message,exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Error);
+					MessageBox.Show(Ex.Message,messageCaption,MessageBoxButtons.OK,MessageBoxIcon.Error);
 				}
 				
 				skippedCount=0;
@@ -181,12 +181,12 @@ namespace HEICConverterWizard
 					string message="Success!";
 					message+="\n\nThe Selected Files\r\nhave been Saved to:\n"+folder;
 					
-					TopMostMessageBox.Show(message,exportFileName);
+					TopMostMessageBox.Show(message,messageCaption);
 					
 					if(RetryLimited)
 					{
 						message=StringTable.GetString(13124);
-						TopMostMessageBox.Show(message,exportFileName);
+						TopMostMessageBox.Show(message,messageCaption);
 					}
 					
 					if(Directory.Exists(folder))
@@ -194,7 +194,7 @@ namespace HEICConverterWizard
 				}
 				catch(Exception Ex)
 				{
-					MessageBox.Show(Ex.Message,exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Error);
+					MessageBox.Show(Ex.Message,messageCaption,MessageBoxButtons.OK,MessageBoxIcon.Error);
 				}
 				
 				skippedCount=0;
@@ -223,7 +223,7 @@ namespace HEICConverterWizard
 			if(suspendButton.Text == "Suspend"){
 				string message="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
 				
-				DialogResult result=MessageBox.Show(message,exportFileName,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
+				DialogResult result=MessageBox.Show(message,messageCaption,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					
 				if(result==DialogResult.Yes)
 				{
@@ -255,7 +255,7 @@ namespace HEICConverterWizard
 				
 				if(saveWorker.IsBusy)
 				{
-					MessageBox.Show("Please Wait For Operations to Complete!",exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					MessageBox.Show("Please Wait For Operations to Complete!",messageCaption,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 					
 					return;
 				}
@@ -270,7 +270,7 @@ namespace HEICConverterWizard
 						"will continue to process your information.\n\nIf you choose no\n"+
 						"the selection process will be shutdown?";
 					
-					result=MessageBox.Show(message,exportFileName,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
+					result=MessageBox.Show(message,messageCaption,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					
 					if(result==DialogResult.Yes)
 						isSaving=true;
@@ -326,7 +326,7 @@ namespace HEICConverterWizard
 					else
 					{
 						message="Please wait for the process to finish!";
-						MessageBox.Show(message,exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						MessageBox.Show(message,messageCaption,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						
 						return;
 					}
@@ -351,7 +351,7 @@ namespace HEICConverterWizard
 				if(saveWorker.IsBusy)
 				{
 					
-					MessageBox.Show("Please Wait For Operations to Complete!",exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					MessageBox.Show("Please Wait For Operations to Complete!",messageCaption,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 					
 					return;
 				}
@@ -366,7 +366,7 @@ namespace HEICConverterWizard
 						"will continue to process your information.\n\nIf you choose no\n"+
 						"the selection process will be shutdown?";
 					
-					result=MessageBox.Show(message,exportFileName,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
+					result=MessageBox.Show(message,messageCaption,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					
 					if(result==DialogResult.Yes)
 						isSaving=true;
@@ -423,7 +423,7 @@ namespace HEICConverterWizard
 					else
 					{
 						message="Please wait for the process to finish!";
-						MessageBox.Show(message,exportFileName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						MessageBox.Show(message,messageCaption,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						
 						return;
 					}
@@ -443,7 +443,7 @@ namespace HEICConverterWizard
 			if(suspendButton.Text == "Suspend"){
 				string message="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
 				
-				DialogResult result=MessageBox.Show(message,exportFileName,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
+				DialogResult result=MessageBox.Show(message,messageCaption,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					
 				if(result==DialogResult.Yes)
 				{
@@ -468,7 +468,7 @@ namespace HEICConverterWizard
 			if(suspendButton.Text == "Suspend"){
 				string message="You are about to delay the creation\nof your directory(s) and merges.\n\nAfter choosing yes: click resume button\nto continue, or simply close\nthis application.\n\n Continue to the directory(ies)\nchoice view?";
 				
-				DialogResult result=MessageBox.Show(message,exportFileName,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
+				DialogResult result=MessageBox.Show(message,messageCaption,MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					
 				if(result==DialogResult.Yes)
 				{
@@ -554,7 +554,7 @@ namespace HEICConverterWizard
 				
 				string message=error??"Success!";
 				message+="\n\n"+savedRowCount+" Rows\r\nhave been Saved to:\n"+strSourceDirectory;
-				TopMostMessageBox.Show(message,exportFileName);
+				TopMostMessageBox.Show(message,messageCaption);
 			}));
 		}
 		

@@ -118,12 +118,9 @@ namespace HEICConverterWizard
 					int fileCount = files.Length;
 					if (files.Length > 0)
 					{
-						string fileLocation = string.Empty;
-
 						int iPos = files[0].LastIndexOf(Path.DirectorySeparatorChar);
 						if (iPos != -1)
 						{
-							fileLocation = files[0].Substring(0, iPos + 1);
 							strSourceDirectory = files[0].Substring(0, iPos);
 
 							this.fileTree.Invoke(new AddTreeNodeHandler(AddTreeNode), null, Environment.MachineName, 0, 0);

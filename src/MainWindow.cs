@@ -215,7 +215,7 @@ namespace HEICConverterWizard
         private bool IsStopped = false;
         private string siteAddress = string.Empty;
         private string exportFolderPath = string.Empty;
-        private string exportFileName = string.Empty;
+        private string messageCaption = string.Empty;
         private int viewMode = 1;
         private Stopwatch elapsedStopwatch = new Stopwatch();
         private System.ComponentModel.IContainer components = null;
